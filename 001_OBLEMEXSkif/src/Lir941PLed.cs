@@ -1,0 +1,103 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using OBLEMEX.Interfaces.Common;
+
+namespace OBLEMEX.Skif
+{
+	public class Lir941PLed : EncoderOutput
+	{
+		/// <summary>
+		/// Необходимая переменная конструктора.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+
+		/// <summary>
+		/// Очистить все используемые ресурсы.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Код, автоматически созданный конструктором форм Windows
+		/// <summary>
+		/// Требуемый метод для поддержки конструктора — не изменяйте 
+		/// содержимое этого метода с помощью редактора кода.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// Lir941PLed
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(400, 140);
+			this.Name = "Lir941PLed";
+			this.Text = "Lir941PLed";
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AbsLIR940PLed_KeyDown);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		string name;
+		/// <summary>
+		/// Создает новый экземпляр <see cref="Lir941PLed"/> для указанного преобразователя.
+		/// </summary>
+		/// <param name="encoderView">Преобразователь.</param>
+		public Lir941PLed(OBLEMEX.Interfaces.Common.IEncoderView encoderView) : base(encoderView)
+		{
+			InitializeComponent();
+			IEncoder encoder = encoderView.Encoder;
+			// Example: an absolute encoder at address 2 on interface address 1 gives "Угловой
+			// преобразователь 2 PCI1"; any other encoder type is labelled "Линейный".
+			name = string.Format("{0} преобразователь {1} PCI{2}",
+				encoder.EncoderType == EncoderType.Absolute ? "Угловой" : "Линейный",
+				encoder.Address,
+				encoder.Interface.Address);
+
+			SetupCoordinates();
+		}
+
+		void SetupCoordinates()
+		{
+			// Subscribed before the coordinates are added and one is selected, so the caption is
+			// already updated by the initial selection.
+			EncoderLed.CoordinateNameChanged += new EventHandler(OnCoordinateNameChanged);
+			AddCoordinate("Абсолютная", LirCoordinates.Absolute);
+			AddCoordinate("1-ая внешняя", LirCoordinates.External1);
+			AddCoordinate("2-ая внешняя", LirCoordinates.External2);
+			AddCoordinate("3-я внешняя", LirCoordinates.External3);
+			AddCoordinate("4-ая внешняя", LirCoordinates.External4);
+			SelectCoordinate(LirCoordinates.Absolute);
+		}
+
+		/// <summary>
+		/// Escape closes the readout window.
+		/// </summary>
+		void AbsLIR940PLed_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Escape)
+			{
+				Close();
+			}
+		}
+
+		void OnCoordinateNameChanged(object sender, EventArgs args)
+		{
+			// The caption is the fixed encoder description followed by the name of the currently
+			// selected coordinate.
+			Text = name + " - " + EncoderLed.CoordinateName;
+		}
+	}
+}
