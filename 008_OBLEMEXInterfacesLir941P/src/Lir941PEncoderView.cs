@@ -11,7 +11,7 @@ namespace OBLEMEX.Interfaces.Lir941P
             : base(encoder, coordinateKey)
         {
             lir941PEncoder = encoder;
-            if (encoder.EncoderType == EncoderType.CoordinateConverter)
+            if (encoder.EncoderType == EncoderType.Angular)
                 if (lir941PEncoder.Capacity != 0)
                 {
                     // 1296000 is the number of arc seconds in a full turn, spread over 2^Capacity
