@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
-using SkifControls;
 
 namespace OBLEMEX.Skif
 {
@@ -109,9 +108,9 @@ namespace OBLEMEX.Skif
 					EncoderType type;
 					//линейный - абсолютный
 					if (cmbEncoderType.SelectedIndex == (int) MenuItems.Linear)
-						type = EncoderType.linear;
+						type = EncoderType.Linear;
 						//угловой абсолютный
-					else type = EncoderType.angular;
+					else type = EncoderType.Angular;
 					//кол-во об. дополнительно указать можно не у всех преобразователей
 					builder.AppendFormat("type={0};", type);
 					if (rbAbsoluteType.Checked == true)
@@ -279,8 +278,8 @@ namespace OBLEMEX.Skif
 			this.rbAbsoluteType = new System.Windows.Forms.RadioButton();
 			this.nudPlacesForRotation = new System.Windows.Forms.NumericUpDown();
 			this.lblPlacesForRotations = new System.Windows.Forms.Label();
-			this.sbtnAccept = new SkifControls.SkifButton();
-			this.sbtnCancel = new SkifControls.SkifButton();
+			this.sbtnAccept = new OBLEMEX.Skif.SkifButton();
+			this.sbtnCancel = new OBLEMEX.Skif.SkifButton();
 			((System.ComponentModel.ISupportInitialize)(this.nudInterfaceAddress)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudCapacity)).BeginInit();
 			this.gbEncoderType.SuspendLayout();

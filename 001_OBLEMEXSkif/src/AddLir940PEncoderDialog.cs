@@ -303,9 +303,9 @@ namespace OBLEMEX.Skif
 		}
 
 		private System.Windows.Forms.TextBox txtDiscontinuity;
-		private System.Windows.Forms.ComboBox cmbAddress;
+		protected System.Windows.Forms.ComboBox cmbAddress;
 		private System.Windows.Forms.ComboBox cmbEncoderType;
-		private System.Windows.Forms.Label lblAddress;
+		protected System.Windows.Forms.Label lblAddress;
 		private System.Windows.Forms.Label lblEncoderType;
 		private System.Windows.Forms.Label lblDicontinuity;
 		private OBLEMEX.Skif.SkifButton sbtnAccept;

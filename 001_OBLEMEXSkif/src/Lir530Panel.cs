@@ -114,7 +114,7 @@ namespace OBLEMEX.Skif
 
 			// Any type other than Angle is shown as linear, in group LinearEncoders with image
 			// index 0; angular uses image 1.
-			if (encoder.EncoderType == EncoderType.Angle)
+			if (encoder.EncoderType == EncoderType.Angular)
 				item = new ListViewItem("Угловой преобразователь " /*плюс номер*/ + encoder.Address, 1, lstEncoders.Groups["AngularEncoders"]);
 			else
 				item = new ListViewItem("Линейный преобразователь " /*плюс номер*/ + encoder.Address, 0, lstEncoders.Groups["LinearEncoders"]);
@@ -124,7 +124,7 @@ namespace OBLEMEX.Skif
 			item.SubItems.Add("");
 			item.SubItems.Add("Дискретность: " + encoder.Discontinuity);
 			item.SubItems.Add("Разъем индикации: " + encoder.Address);
-			item.SubItems.Add("Тип преобразователя: " + (encoder.EncoderType == EncoderType.Angle ? "угловой" : "линейный"));
+			item.SubItems.Add("Тип преобразователя: " + (encoder.EncoderType == EncoderType.Angular ? "угловой" : "линейный"));
 			item.Tag = encoder;
 
 			return item;

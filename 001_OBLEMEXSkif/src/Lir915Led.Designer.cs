@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using OBLEMEX.Interfaces.Common;
+using OBLEMEX.Interfaces.Lir915;
 
 namespace OBLEMEX.Skif
 {
@@ -90,16 +91,16 @@ namespace OBLEMEX.Skif
         private void SetupCoordinates()
         {
             EncoderLed.CoordinateNameChanged += OnCoordinateNameChanged;
-            AddCoordinate("Абсолютная", (int)ECoordinateType.Absolute);
-            AddCoordinate("Относительная", (int)ECoordinateType.Relative);
-            AddCoordinate("Последняя референтная", (int)ECoordinateType.LastRef);
-            SelectCoordinate((int)ECoordinateType.Absolute);
+            AddCoordinate("Абсолютная", Lir915Encoder.AbsolutePointKey);
+            AddCoordinate("Относительная", Lir915Encoder.RelativePointKey);
+            AddCoordinate("Последняя референтная", Lir915Encoder.ReferencePointKey);
+            SelectCoordinate(Lir915Encoder.AbsolutePointKey);
         }
 
         private void DropPoint()
         {
-            if (View.CoordinateKey == (int)ECoordinateType.Absolute
-                || View.CoordinateKey == (int)ECoordinateType.LastRef)
+            if (View.CoordinateKey == Lir915Encoder.AbsolutePointKey
+                || View.CoordinateKey == Lir915Encoder.ReferencePointKey)
             {
                 View.Encoder.Interface.ExecuteCommand(0, View.Encoder.Address);
             }

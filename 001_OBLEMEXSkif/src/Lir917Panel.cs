@@ -165,7 +165,7 @@ namespace OBLEMEX.Skif
 
 			// Any type other than Angle is listed as linear, with image 0 in LinearEncoders;
 			// angular uses image 1 in AngularEncoders.
-			if (encoder.EncoderType == EncoderType.Angle)
+			if (encoder.EncoderType == EncoderType.Angular)
 				item = new ListViewItem("Угловой преобразователь " /*плюс номер*/ + encoder.Address, 1, lstEncoders.Groups["AngularEncoders"]);
 			else
 				item = new ListViewItem("Линейный преобразователь " /*плюс номер*/ + encoder.Address, 0, lstEncoders.Groups["LinearEncoders"]);
@@ -175,7 +175,7 @@ namespace OBLEMEX.Skif
             // This panel labels the connector as an address, unlike the 530 panel's connector
             // label.
             item.SubItems.Add("Адрес: " + encoder.Address);
-            item.SubItems.Add("Тип преобразователя: " + (encoder.EncoderType == EncoderType.Angle ? "угловой" : "линейный"));
+            item.SubItems.Add("Тип преобразователя: " + (encoder.EncoderType == EncoderType.Angular ? "угловой" : "линейный"));
 			item.Tag = encoder;
 
 			return item;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
-using OBLEMEX.Interfaces.Lir941P;
+using OBLEMEX.Interfaces.Lir940P;
 
 namespace OBLEMEX.Skif
 {
@@ -24,7 +24,7 @@ namespace OBLEMEX.Skif
 			IEncoder enc = encoderView.Encoder;
 			// The title prefix is built once, so it keeps the encoder type and addresses from
 			// construction time.
-			name = string.Format("{0} преобразователь {1} PCI{2}", enc.EncoderType == EncoderType.Angle ? "Угловой" : "Линейный",
+			name = string.Format("{0} преобразователь {1} PCI{2}", enc.EncoderType == EncoderType.Angular ? "Угловой" : "Линейный",
 			                     enc.Address, enc.Interface.Address);
 			SetupCoordinates();
 			
@@ -37,25 +37,25 @@ namespace OBLEMEX.Skif
 			// Subscribing before the first SelectCoordinate lets the initial selection set the
 			// window title.
 			EncoderLed.CoordinateNameChanged += OnCoordinateNameChanged;
-			AddCoordinate("Абсолютная", EncoderCoordinate.Absolute);
-			AddCoordinate("Относительная", EncoderCoordinate.Relative);
-			AddCoordinate("Абсолютная референтная", EncoderCoordinate.AbsoluteReference);
-			AddCoordinate("Относительная референтная", EncoderCoordinate.RelativeReference);
-			AddCoordinate("Абсолютная внешняя", EncoderCoordinate.AbsoluteExternal);
-			AddCoordinate("Относительная внешняя", EncoderCoordinate.RelativeExternal);
-			SelectCoordinate(EncoderCoordinate.Absolute);
+			AddCoordinate("Абсолютная", Lir940PEncoder.AbsolutePointKey);
+			AddCoordinate("Относительная", Lir940PEncoder.RelativePointKey);
+			AddCoordinate("Абсолютная референтная", Lir940PEncoder.AbsoluteReferencePointKey);
+			AddCoordinate("Относительная референтная", Lir940PEncoder.RelativeReferencePointKey);
+			AddCoordinate("Абсолютная внешняя", Lir940PEncoder.AbsoluteExternalPointKey);
+			AddCoordinate("Относительная внешняя", Lir940PEncoder.RelativeExternalPointKey);
+			SelectCoordinate(Lir940PEncoder.AbsolutePointKey);
 		}
 		
 		private	void	DropPoint()
 		{
-			// Absolute, absolute reference and absolute external zero through SetAbsolute0; every
-			// other coordinate zeroes through SetRelative0.
-			if ((View.CoordinateKey == EncoderCoordinate.AbsoluteExternal) ||
-			    (View.CoordinateKey == EncoderCoordinate.Absolute) ||
-			    (View.CoordinateKey == EncoderCoordinate.AbsoluteReference))
-				View.Encoder.Interface.ExecuteCommand(Lir941 .CommandId.SetAbsolute0, View.Encoder.Address);
+			// Absolute, absolute reference and absolute external zero through DropAbsolutePointCommandKey; every
+			// other coordinate zeroes through DropRelativePointCommandKey.
+			if ((View.CoordinateKey == Lir940PEncoder.AbsoluteExternalPointKey) ||
+			    (View.CoordinateKey == Lir940PEncoder.AbsolutePointKey) ||
+			    (View.CoordinateKey == Lir940PEncoder.AbsoluteReferencePointKey))
+				View.Encoder.Interface.ExecuteCommand(Lir940PInterface.DropAbsolutePointCommandKey, View.Encoder.Address);
 			else
-				View.Encoder.Interface.ExecuteCommand(Lir941 .CommandId.SetRelative0, View.Encoder.Address);
+				View.Encoder.Interface.ExecuteCommand(Lir940PInterface.DropRelativePointCommandKey, View.Encoder.Address);
 		}
 
 		void btnDropCoordinate_Click(object sender, EventArgs e)

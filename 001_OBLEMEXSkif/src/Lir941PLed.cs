@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
+using OBLEMEX.Interfaces.Lir941P;
 
 namespace OBLEMEX.Skif
 {
@@ -62,7 +63,7 @@ namespace OBLEMEX.Skif
 			// Example: an absolute encoder at address 2 on interface address 1 gives "Угловой
 			// преобразователь 2 PCI1"; any other encoder type is labelled "Линейный".
 			name = string.Format("{0} преобразователь {1} PCI{2}",
-				encoder.EncoderType == EncoderType.Absolute ? "Угловой" : "Линейный",
+				encoder.EncoderType == EncoderType.Angular ? "Угловой" : "Линейный",
 				encoder.Address,
 				encoder.Interface.Address);
 
@@ -74,12 +75,12 @@ namespace OBLEMEX.Skif
 			// Subscribed before the coordinates are added and one is selected, so the caption is
 			// already updated by the initial selection.
 			EncoderLed.CoordinateNameChanged += new EventHandler(OnCoordinateNameChanged);
-			AddCoordinate("Абсолютная", LirCoordinates.Absolute);
-			AddCoordinate("1-ая внешняя", LirCoordinates.External1);
-			AddCoordinate("2-ая внешняя", LirCoordinates.External2);
-			AddCoordinate("3-я внешняя", LirCoordinates.External3);
-			AddCoordinate("4-ая внешняя", LirCoordinates.External4);
-			SelectCoordinate(LirCoordinates.Absolute);
+			AddCoordinate("Абсолютная", Lir941PEncoder.AbsolutePointKey);
+			AddCoordinate("1-ая внешняя", Lir941PEncoder.FirstExternalPointKey);
+			AddCoordinate("2-ая внешняя", Lir941PEncoder.SecondExternalPointKey);
+			AddCoordinate("3-я внешняя", Lir941PEncoder.ThirdExternalPointKey);
+			AddCoordinate("4-ая внешняя", Lir941PEncoder.FourthExternalPointKey);
+			SelectCoordinate(Lir941PEncoder.AbsolutePointKey);
 		}
 
 		/// <summary>

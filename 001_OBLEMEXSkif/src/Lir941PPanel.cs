@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
 using OBLEMEX.Interfaces.Lir941P;
-using OBLEMEX.Skif.UserControls;
 using Infragistics.Win.UltraWinExplorerBar;
-using ProgramInterfaceTool;
 
 namespace OBLEMEX.Skif
 {
@@ -162,7 +160,7 @@ namespace OBLEMEX.Skif
             bool result = false;
             // The item is added only when the board accepts the setup for this address (result 0);
             // otherwise the user is told and nothing is listed.
-            int ret = Interface.ExecuteCommand((int)Lir941PCommands.CheckUserSetup, encoder.Address);
+            int ret = Interface.ExecuteCommand(Lir941PInterface.SetupCommandKey, encoder.Address);
             if( ret == 0  )
             {
                 var encItem = MakeItemForList( encoder );
