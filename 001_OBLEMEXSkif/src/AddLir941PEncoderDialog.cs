@@ -9,9 +9,6 @@ namespace OBLEMEX.Skif
 	/// </summary>
 	public class AddLir941PEncoderDialog : AddLir940PEncoderDialog
 	{
-		private const int rowHeight = 28;
-		private int rows;
-
 		private NumericUpDown nudCapacity;
 		private NumericUpDown nudPlacesForRotation;
 		private NumericUpDown nudClockRate;
@@ -29,24 +26,28 @@ namespace OBLEMEX.Skif
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.nudCapacity = AddRow("Разрядность:", new NumericUpDown { Minimum = 1, Maximum = 31, Value = 16 });
-			this.nudPlacesForRotation = AddRow("Разрядов на кол. об.:", new NumericUpDown { Maximum = 30 });
-			// Скорость платы 16500 кГц делится на (делитель + 1), пауза - в тактах по 1/33 мкс.
-			this.nudClockRate = AddRow("Делитель частоты:", new NumericUpDown { Maximum = ushort.MaxValue, Value = 10 });
-			this.nudPauseRate = AddRow("Пауза (такты):", new NumericUpDown { Maximum = ushort.MaxValue, Value = 66 });
-			this.cmbQuestioning = AddRow("Опрос:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+			int top = cmbAddress.Bottom + 8;
+			this.nudCapacity = AddRow("Разрядность:", new NumericUpDown { Minimum = 1, Maximum = 31, Value = 16 }, ref top);
+			this.nudPlacesForRotation = AddRow("Разрядов на кол. об.:", new NumericUpDown { Maximum = 30 }, ref top);
+			// Частота платы 16500 кГц делится на (делитель + 1), пауза - в тактах по 1/33 мкс.
+			this.nudClockRate = AddRow("Делитель частоты:", new NumericUpDown { Maximum = ushort.MaxValue, Value = 10 }, ref top);
+			this.nudPauseRate = AddRow("Пауза (такты):", new NumericUpDown { Maximum = ushort.MaxValue, Value = 66 }, ref top);
+			this.cmbQuestioning = AddRow("Опрос:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, ref top);
 			this.cmbQuestioning.Items.AddRange(new object[] { "однократный", "непрерывный" });
 			this.cmbQuestioning.SelectedIndex = 1;
-			this.chkUseAlarmBit = AddRow("ALARM-бит:", new CheckBox());
-			this.chkSSIMode = AddRow("16-ти разр. SSI:", new CheckBox());
-			FlowLayoutPanel flpExternalSignals = AddRow("Внешний сигнал:", new FlowLayoutPanel());
-			flpExternalSignals.Width = 104;
+			this.chkUseAlarmBit = AddRow("ALARM-бит:", new CheckBox(), ref top);
+			this.chkSSIMode = AddRow("16-ти разр. SSI:", new CheckBox(), ref top);
+			FlowLayoutPanel flpExternalSignals = AddRow("Внешний сигнал:", new FlowLayoutPanel(), ref top);
 			for (int i = 0; i < chkExternalSignals.Length; i++)
 			{
-				chkExternalSignals[i] = new CheckBox { Text = (i + 1).ToString(), AutoSize = true, Margin = new Padding(0) };
+				chkExternalSignals[i] = new CheckBox { Text = (i + 1).ToString(), Width = 26, Margin = new Padding(0) };
 				flpExternalSignals.Controls.Add(chkExternalSignals[i]);
 			}
-			this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, this.ClientSize.Height + rows * rowHeight);
+			// Кнопки, привязанные к низу окна, встают под добавленные строки.
+			foreach (Control control in this.Controls)
+				if ((control.Anchor & AnchorStyles.Bottom) != 0)
+					control.Top = top + 4;
+			this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, top + 4 + cmbAddress.Height + 8);
 			this.Name = "AddLir941PEncoderDialog";
 			this.ResumeLayout(false);
 			this.PerformLayout();
@@ -55,13 +56,14 @@ namespace OBLEMEX.Skif
 		/// <summary>
 		/// Добавляет строку с подписью и полем под полями диалога ЛИР-940P.
 		/// </summary>
-		private T AddRow<T>(string label, T control) where T : Control
+		private T AddRow<T>(string label, T control, ref int top) where T : Control
 		{
-			int top = 104 + rows++ * rowHeight;
-			this.Controls.Add(new Label { Text = label, AutoSize = true, Location = new System.Drawing.Point(13, top + 2) });
-			control.Location = new System.Drawing.Point(134, top);
-			control.Width = 96;
+			this.Controls.Add(new Label { Text = label, AutoSize = true, Location = new System.Drawing.Point(lblAddress.Left, top + 2) });
+			control.Location = new System.Drawing.Point(cmbAddress.Left, top);
+			control.Width = this.ClientSize.Width - cmbAddress.Left - 12;
+			control.Height = cmbAddress.Height;
 			this.Controls.Add(control);
+			top += cmbAddress.Height + 8;
 			return control;
 		}
 

@@ -295,11 +295,12 @@ namespace OBLEMEX.Interfaces.Lir940P
                 var newEncoder = new Lir940PEncoder(this, initStr);
                 lock (encoders)
                 {
+                    // Seeds Counter with the current hardware count before the poll can see the
+                    // encoder, so the first Update produces a small difference instead of a jump
+                    // from int.MaxValue.
+                    newEncoder.Counter = (int)UpdateData(handle, (byte)(newEncoder.Address + 1), out currentStatus, out currentState);
                     encoders.Add(newEncoder);
                 }
-                // Seeds Counter with the current hardware count, so the first Update produces a
-                // small difference instead of a jump from int.MaxValue.
-                newEncoder.Counter = (int)UpdateData(handle, (byte)(newEncoder.Address + 1), out currentStatus, out currentState);
                 return newEncoder;
             }
             throw new InitializationException("Преобразователь с адресом " + encoderAddress + " уже создан.");

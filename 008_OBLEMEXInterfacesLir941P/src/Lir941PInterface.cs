@@ -197,9 +197,9 @@ namespace OBLEMEX.Interfaces.Lir941P
             ReadStatus(this.handle, (byte)(encoder.Address + 1), out currentStatus);
 
             // The counter must be written before the status, because the status setter latches
-            // external points from the absolute point.
+            // external points from the absolute point; the alarm flag the counter set is kept.
             encoder[Lir941PEncoder.AbsolutePointKey] = (int)currentCounter;
-            encoder.Status = (int)currentStatus;
+            encoder.Status = (int)currentStatus | (encoder.Status & (int)Lir941PStatus.GotAlarmBit);
 
             // Each raised external-signal bit is reported on every poll while it stays set in the
             // hardware status.
