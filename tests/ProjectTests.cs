@@ -1,4 +1,6 @@
 using System.IO;
+using OBLEMEX.Framework;
+using OBLEMEX.Interfaces.Common;
 using OBLEMEX.Skif;
 using Xunit;
 
@@ -11,21 +13,29 @@ namespace OBLEMEX.Tests
     public class ProjectTests
     {
         [Fact]
-        public void SavedProjectOpensAgainUnderItsFileName()
+        public void SavedProjectOpensAgainWithItsInterfacesAndEncoders()
         {
-            string path = Path.Combine(Path.GetTempPath(), "skif-test-empty.skbp");
+            string path = Path.Combine(Path.GetTempPath(), "skif-test-pci.skbp");
             using (var project = new Project())
             {
                 Assert.True(project.New());
+                project.CreateInterface("type=lir940p;address=0").CreateEncoder("discontinuity=0.5;address=1;type=Linear");
+                project.CreateInterface("type=lir917;address=0");
                 Assert.True(project.Save(path));
                 Assert.True(project.Close());
                 Assert.False(project.IsOpen);
+                Assert.Empty(LirFramework.Current);
 
                 project.Open(path);
                 Assert.True(project.IsOpen);
-                Assert.Equal("skif-test-empty.skbp", project.ProjectName);
+                Assert.Equal("skif-test-pci.skbp", project.ProjectName);
                 Assert.Equal(Path.GetDirectoryName(path), project.ProjectLocation);
+                IInterface board = LirFramework.Current.Find("lir940p", 0);
+                Assert.Equal(0.5, board[1].Discontinuity);
+                Assert.Equal(0, LirFramework.Current.Find("lir917", 0).Count);
+                Assert.True(SystemResources.IsPCILocked(0));
                 Assert.True(project.Close());
+                Assert.False(SystemResources.IsPCILocked(0));
             }
         }
 

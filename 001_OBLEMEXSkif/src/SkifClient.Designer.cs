@@ -27,9 +27,9 @@ namespace OBLEMEX.Skif
         private Project project;
         private System.Windows.Forms.StatusStrip statusStrip1;
 
-        private static readonly string PCIHardwareDebuggerPath = Application.StartupPath + @"\PCIHardwareDebugger.exe";
+        private static readonly string PCIHardwareDebuggerPath = System.IO.Path.Combine(Application.StartupPath, "PCIHardwareDebugger.exe");
         private static readonly string ProgramInterfaceToolPath = Application.StartupPath + @"\ProgramInterfaceTool.exe";
-        private static readonly string HelpFileName = Application.StartupPath + @"\help\index.html";
+        private static readonly string HelpFileName = System.IO.Path.Combine(Application.StartupPath, "help", "index.html");
         static readonly About about = new About();
 
         /// <include file="Documentation/Inline.xml" path="/doc/method[@name='Dispose']/*" />
@@ -486,7 +486,11 @@ namespace OBLEMEX.Skif
         {
             if (System.IO.File.Exists(HelpFileName))
             {
-                System.Diagnostics.Process.Start(HelpFileName);
+                // Mono opens no document by itself: on Unix the desktop's opener shows the page.
+                if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", HelpFileName);
+                else
+                    System.Diagnostics.Process.Start(HelpFileName);
             }
             else
             {
