@@ -71,7 +71,11 @@ namespace OBLEMEX.Skif
       cmbLIR915BaudRate.SelectedIndex = 0;
       cmbLIR915Protocol.SelectedIndex = 0;
       List<String> ports = new List<String>();
-      foreach (String s in SerialPort.GetPortNames())
+      // Mono names ports by /dev paths; the COM<n> ports the code works with lie in the working folder there.
+      String[] portNames = Environment.OSVersion.Platform == PlatformID.Unix
+        ? Array.FindAll(Array.ConvertAll(System.IO.Directory.GetFiles("."), System.IO.Path.GetFileName), name => System.Text.RegularExpressions.Regex.IsMatch(name, "^COM[0-9]+$"))
+        : SerialPort.GetPortNames();
+      foreach (String s in portNames)
       {
         if (!SystemResources.IsCOMLocked(s))
         {

@@ -52,7 +52,10 @@ namespace OBLEMEX.Skif.ProgramInterfaceTool
 
         private void InitializeGUI()
         {
-            String[] portNames = SerialPort.GetPortNames();
+            // Mono names ports by /dev paths; the COM<n> ports the code works with lie in the working folder there.
+            String[] portNames = Environment.OSVersion.Platform == PlatformID.Unix
+                ? Array.FindAll(Array.ConvertAll(System.IO.Directory.GetFiles("."), System.IO.Path.GetFileName), name => System.Text.RegularExpressions.Regex.IsMatch(name, "^COM[0-9]+$"))
+                : SerialPort.GetPortNames();
             if (portNames.Length > 0)
             {
                 // Port names are ordered by the number after the three-letter prefix, so COM10

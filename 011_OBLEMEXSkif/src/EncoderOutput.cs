@@ -130,7 +130,7 @@ namespace OBLEMEX.Skif
             Control control = sender as Control;
             if (control != null)
             {
-                control.ForeColor = Color.FromArgb(0xFF9900);
+                control.ForeColor = Color.FromArgb(0xFF, 0x99, 0x00);
             }
         }
         public void OnOutputButtonMouseLeave(object sender, EventArgs args)
@@ -138,7 +138,7 @@ namespace OBLEMEX.Skif
             Control control = sender as Control;
             if (control != null)
             {
-                control.ForeColor = Color.FromArgb(0xFFFFFF);
+                control.ForeColor = Color.FromArgb(0xFF, 0xFF, 0xFF);
             }
         }
 
