@@ -104,11 +104,12 @@ namespace OBLEMEX.Skif
         }
 
         /// <summary>
-        /// The first call creates and starts the thread; later calls just set the resume state.
+        /// Creates and starts the thread when there is none (a readout window disposed after a
+        /// stop may have left the command at resume); otherwise just sets the resume state.
         /// </summary>
         public void StartUpdating()
         {
-            if (threadCommand != THREAD_RESUME_READ)
+            if (updateThread == null || threadCommand != THREAD_RESUME_READ)
             {
                 if (updateThread == null)
                 {
