@@ -33,7 +33,9 @@ namespace OBLEMEX.Tests
 
         public void Dispose()
         {
-            Run("stop");
+            Run("stop 14");
+            Run("stop 15");
+            Run("stop 16");
         }
     }
 

@@ -282,7 +282,8 @@ namespace OBLEMEX.Skif
 
 		void lstEncoders_ItemActivate(object sender, EventArgs e)
 		{
-			OpenEncoderWindow(lstEncoders.SelectedItems[0]);
+			if (lstEncoders.SelectedItems.Count != 0)
+				OpenEncoderWindow(lstEncoders.SelectedItems[0]);
 		}
 
 		void lstEncoders_KeyDown(object sender, KeyEventArgs e)
