@@ -13,6 +13,7 @@ namespace OBLEMEX.Skif
 		/// Необходимая переменная конструктора.
 		/// </summary>
 		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Label lblDrop;
 
 		/// <summary>
 		/// Очистить все используемые ресурсы.
@@ -36,16 +37,32 @@ namespace OBLEMEX.Skif
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.lblDrop = new System.Windows.Forms.Label();
 			this.SuspendLayout();
+			// 
+			// lblDrop
+			// 
+			this.lblDrop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(141)))), ((int)(((byte)(204)))));
+			this.lblDrop.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lblDrop.ForeColor = System.Drawing.Color.White;
+			this.lblDrop.Location = new System.Drawing.Point(362, 31);
+			this.lblDrop.Name = "lblDrop";
+			this.lblDrop.Size = new System.Drawing.Size(26, 78);
+			this.lblDrop.TabIndex = 2;
+			this.lblDrop.Text = ">0";
+			this.lblDrop.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblDrop.Click += new System.EventHandler(this.btnDropCoordinate_Click);
 			// 
 			// Lir941PLed
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(400, 140);
+			this.Controls.Add(this.lblDrop);
 			this.Name = "Lir941PLed";
 			this.Text = "Lir941PLed";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AbsLIR940PLed_KeyDown);
+			this.Controls.SetChildIndex(this.lblDrop, 0);
 			this.ResumeLayout(false);
 
 		}
@@ -68,6 +85,18 @@ namespace OBLEMEX.Skif
 				encoder.Interface.Address);
 
 			SetupCoordinates();
+
+			lblDrop.MouseEnter += OnOutputButtonMouseEnter;
+			lblDrop.MouseLeave += OnOutputButtonMouseLeave;
+		}
+
+		/// <summary>
+		/// The board zeroes all coordinates of the encoder at once: each shows "No point" until it
+		/// is read or latched again.
+		/// </summary>
+		void btnDropCoordinate_Click(object sender, EventArgs e)
+		{
+			View.Encoder.Interface.ExecuteCommand(Lir941PInterface.DropCoordinatesCommandKey, View.Encoder.Address);
 		}
 
 		void SetupCoordinates()
