@@ -56,6 +56,15 @@ namespace OBLEMEX.Tests
                 ifc.Update();
         }
 
+        /// <summary>
+        /// How far a zeroed reading may have moved since: the stand-in's units move at most
+        /// 2π·30000/20 counts a second.
+        /// </summary>
+        private static int TravelSince(Stopwatch zeroed)
+        {
+            return (int)(9500 * zeroed.Elapsed.TotalSeconds) + 100;
+        }
+
         [Fact]
         public void Lir530DecodesItsUnitsAndZeroesOne()
         {
@@ -70,11 +79,11 @@ namespace OBLEMEX.Tests
                 // The stand-in's units stand a third of a period apart, so one reads below zero.
                 Assert.Contains(units, u => u[Lir530Encoder.OutputPointKey] <= 0);
 
+                Stopwatch zeroed = Stopwatch.StartNew();
                 ifc.ExecuteCommand(Lir530Interface.DropCurrentPointCommandKey, 1);
-                System.Threading.Thread.Sleep(30);
-                units[1][Lir530Encoder.OutputPointKey] = int.MaxValue;
-                Poll(ifc, () => units[1][Lir530Encoder.OutputPointKey] != int.MaxValue);
-                Assert.InRange(units[1][Lir530Encoder.OutputPointKey], -1000, 1000);
+                // Frames sent before the zero may still wait in the port: read on for a while.
+                Poll(ifc, () => zeroed.ElapsedMilliseconds > 300);
+                Assert.InRange(units[1][Lir530Encoder.OutputPointKey], -TravelSince(zeroed), TravelSince(zeroed));
             }
             finally
             {
@@ -96,11 +105,11 @@ namespace OBLEMEX.Tests
                 Assert.All(encoders, e => Assert.Equal(Status.OK, e.Status));
                 Assert.Contains(encoders, e => e[Lir915Encoder.AbsolutePointKey] <= 0);
 
+                Stopwatch zeroed = Stopwatch.StartNew();
                 ifc.ExecuteCommand(Lir915Interface.DropRelativePointCommandKey, 2);
                 Assert.Equal(0, encoders[1][Lir915Encoder.RelativePointKey]);
-                encoders[1][Lir915Encoder.AbsolutePointKey] = int.MaxValue;
-                Poll(ifc, () => encoders[1][Lir915Encoder.AbsolutePointKey] != int.MaxValue);
-                Assert.InRange(encoders[1][Lir915Encoder.RelativePointKey], -3000, 3000);
+                Poll(ifc, () => zeroed.ElapsedMilliseconds > 300);
+                Assert.InRange(encoders[1][Lir915Encoder.RelativePointKey], -TravelSince(zeroed), TravelSince(zeroed));
 
                 Assert.Equal(0, ifc.ExecuteCommand(Lir915Interface.SetupCommandKey, 3));
             }

@@ -36,11 +36,14 @@ namespace OBLEMEX.Tests
                 Assert.NotEqual(int.MaxValue, encoder[Lir917Encoder.AbsolutePointKey]);
                 Assert.NotEqual(int.MaxValue, encoder[Lir917Encoder.ReferencePointKey]);
 
+                var zeroed = System.Diagnostics.Stopwatch.StartNew();
                 ifc.ExecuteCommand(Lir917Interface.DropRelativePointCommandKey);
                 ifc.ExecuteCommand(Lir917Interface.DropAbsolutePointCommandKey);
                 ifc.Update();
-                Assert.InRange(encoder[Lir917Encoder.RelativePointKey], -50, 50);
-                Assert.InRange(encoder[Lir917Encoder.AbsolutePointKey], -50, 50);
+                // The stand-in moves at most 2π·5000/12 counts a second.
+                int travel = (int)(2700 * zeroed.Elapsed.TotalSeconds) + 20;
+                Assert.InRange(encoder[Lir917Encoder.RelativePointKey], -travel, travel);
+                Assert.InRange(encoder[Lir917Encoder.AbsolutePointKey], -travel, travel);
             }
             finally
             {

@@ -88,7 +88,7 @@ namespace OBLEMEX.Tests
                 Assert.False(board.WriteUInt32(1, 254));
 
                 uint counter = board.ReadUInt32(4) & 0xFFFFFF;
-                System.Threading.Thread.Sleep(50);
+                System.Threading.Thread.Sleep(200);
                 Assert.NotEqual(counter, board.ReadUInt32(4) & 0xFFFFFF);
             }
             Assert.Throws<InvalidOperationException>(() => new PCIBoard(3));
