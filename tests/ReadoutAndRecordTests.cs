@@ -110,6 +110,14 @@ namespace OBLEMEX.Tests
                     Assert.Equal(5, lines.Length);
                     Assert.Equal("Время".PadRight(18) + "Преобразователь 1 ", lines[0]);
                     Assert.EndsWith(table.Rows[3][1].ToString().PadRight(18), lines[4]);
+
+                    // XML file: the table's rows, read back row for row.
+                    Call(record, "SaveDataToXmlFile", path);
+                    var read = new DataSet();
+                    read.ReadXml(path);
+                    DataTable copy = read.Tables[0];
+                    Assert.Equal(table.Columns.Count, copy.Columns.Count);
+                    Assert.Equal(table.Rows[3][1], copy.Rows[3]["Преобразователь 1"]);
                 }
             }
             finally
