@@ -56,7 +56,7 @@ namespace OBLEMEX.Tests
             IInterface ifc = LirFramework.Current.Create("type=lir941p;address=2");
             try
             {
-                var encoder = (Lir941PEncoder)ifc.CreateEncoder("discontinuity=1;address=3;type=Angular;control=ContinualQuestioning, PermitFirstExternalSignal;pause_rate=66;clock_rate=10;data_capacity=12;use_alarm_bit=False;ext_capacity=0");
+                var encoder = (Lir941PEncoder)ifc.CreateEncoder("discontinuity=1;address=3;type=Angular;control=ContinualQuestioning, PermitFirstExternalSignal;pause_rate=66;clock_rate=10;data_capacity=12;use_alarm_bit=True;ext_capacity=0");
                 Assert.Equal(0, ifc.ExecuteCommand(Lir941PInterface.SetupCommandKey, 3));
                 Assert.Equal(5, ifc.ExecuteCommand(Lir941PInterface.SetupCommandKey, 0));
                 Assert.Equal(4096, encoder.Discontinuity);
@@ -69,6 +69,7 @@ namespace OBLEMEX.Tests
 
                 ifc.ExecuteCommand(Lir941PInterface.DropCoordinatesCommandKey, 3);
                 Assert.Equal(int.MaxValue, encoder[Lir941PEncoder.AbsolutePointKey]);
+                Assert.Equal("No point", encoder.CreateView(Lir941PEncoder.FirstExternalPointKey).View);
             }
             finally
             {

@@ -186,7 +186,9 @@ namespace OBLEMEX.Interfaces.Lir941P
             }
             set
             {
-                if (!usingAlarmBit)
+                // The "no point" mark (int.MaxValue, as written by the zero command) is no reading
+                // and carries no alarm bit.
+                if (!usingAlarmBit || value == int.MaxValue)
                     coordinates[coordinateKey] = value;
                 else
                 {
