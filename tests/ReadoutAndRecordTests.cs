@@ -125,5 +125,35 @@ namespace OBLEMEX.Tests
                 LirFramework.Current.Remove(ifc);
             }
         }
+
+        [Fact]
+        public void SignalChoiceOutlivesTheClosedDialog()
+        {
+            IInterface ifc = LirFramework.Current.Create("type=lir940p;address=2");
+            try
+            {
+                ifc.CreateEncoder("discontinuity=1;address=3;type=Linear");
+                using (var dialog = new EventSelectDialog())
+                using (var choose = new Timer { Interval = 200 })
+                {
+                    choose.Tick += (sender, e) =>
+                    {
+                        choose.Stop();
+                        var tree = (TreeView)dialog.Controls.Find("tvInterfaces", true)[0];
+                        tree.SelectedNode = tree.Nodes["lir940p"].Nodes[0];
+                        dialog.DialogResult = DialogResult.OK;
+                    };
+                    choose.Start();
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                    Assert.Same(ifc, dialog.SelectedInterface);
+                    Assert.Equal(Lir940PEncoder.AbsoluteReferencePointKey, dialog.SignalType);
+                    Assert.Equal(3, dialog.SignalAddress);
+                }
+            }
+            finally
+            {
+                LirFramework.Current.Remove(ifc);
+            }
+        }
     }
 }

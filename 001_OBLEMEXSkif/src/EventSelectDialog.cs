@@ -110,6 +110,7 @@ namespace OBLEMEX.Skif
             if (canInputSignal)
             {
                 IInterface ifc = e.Node.Tag as IInterface;
+                selectedInterface = ifc;
                 SetupSignalProperties(ifc);
             }
             gbSignalProperties.Enabled = canInputSignal;
@@ -153,14 +154,16 @@ namespace OBLEMEX.Skif
             cmbSignalAddress.SelectedIndex = 0;
         }
 
+        private IInterface selectedInterface;
+
         /// <summary>
         /// Возвращает выбранный интерфейс.
         /// </summary>
         public IInterface SelectedInterface
         {
-            // Valid only after a level-1 node was selected; accept stays disabled until then, and
-            // SelectedNode is null before any selection.
-            get { return tvInterfaces.SelectedNode.Tag as IInterface; }
+            // Valid only after a level-1 node was selected; accept stays disabled until then. Kept
+            // from the selection, since Mono clears SelectedNode when the dialog closes.
+            get { return selectedInterface; }
         }
 
         /// <summary>
