@@ -10,7 +10,8 @@ namespace OBLEMEX.Skif
     public class SkifButton : Label
     {
         /// <summary>
-        /// Constructed without alpha, so alpha is zero.
+        /// Constructed without alpha, as are the designers' OnColor values; Windows' GDI drew such
+        /// text colours opaque, so the hover colour is shown opaque.
         /// </summary>
         private System.Drawing.Color onColor = System.Drawing.Color.FromArgb((0xFF << 16) + (0x99 << 8) + (0x00 << 0));
         private System.Drawing.Color offColor = System.Drawing.Color.White;
@@ -21,7 +22,7 @@ namespace OBLEMEX.Skif
 
         protected override void OnMouseEnter(EventArgs e)
         {
-            ForeColor = onColor;
+            ForeColor = System.Drawing.Color.FromArgb(255, onColor);
             base.OnMouseEnter(e);
         }
 
