@@ -20,7 +20,9 @@ namespace OBLEMEX.Tests
             {
                 Assert.True(project.New());
                 project.CreateInterface("type=lir940p;address=0").CreateEncoder("discontinuity=0.5;address=1;type=Linear");
-                project.CreateInterface("type=lir917;address=0");
+                project.CreateInterface("type=lir917;address=0").CreateEncoder("discontinuity=1;type=Angular");
+                project.CreateInterface("type=lir530;port=COM14").CreateEncoder("discontinuity=1;address=2;type=Linear");
+                project.CreateInterface("type=lir915;port=COM16;baud_rate=19200;protocol=BCD").CreateEncoder("address=5;discontinuity=1;type=Linear;data_capacity=0");
                 Assert.True(project.Save(path));
                 Assert.True(project.Close());
                 Assert.False(project.IsOpen);
@@ -32,7 +34,9 @@ namespace OBLEMEX.Tests
                 Assert.Equal(Path.GetDirectoryName(path), project.ProjectLocation);
                 IInterface board = LirFramework.Current.Find("lir940p", 0);
                 Assert.Equal(0.5, board[1].Discontinuity);
-                Assert.Equal(0, LirFramework.Current.Find("lir917", 0).Count);
+                Assert.Equal(EncoderType.Angular, LirFramework.Current.Find("lir917", 0)[0].EncoderType);
+                Assert.NotNull(LirFramework.Current.Find("lir530", 14)[2]);
+                Assert.NotNull(LirFramework.Current.Find("lir915", 16)[5]);
                 Assert.True(SystemResources.IsPCILocked(0));
                 Assert.True(project.Close());
                 Assert.False(SystemResources.IsPCILocked(0));
