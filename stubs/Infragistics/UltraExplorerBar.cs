@@ -183,7 +183,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
     /// </summary>
     public class UltraExplorerBar : Control, ISupportInitialize
     {
-        private const int Padding = 6;
+        private const int Gap = 6;
         private int updating;
         private readonly List<KeyValuePair<Rectangle, object>> parts = new List<KeyValuePair<Rectangle, object>>();
 
@@ -259,18 +259,18 @@ namespace Infragistics.Win.UltraWinExplorerBar
         {
             parts.Clear();
             int y = 0;
-            int line = Font.Height + Padding;
+            int line = Font.Height + Gap;
             foreach (UltraExplorerBarGroup group in Groups)
             {
-                parts.Add(new KeyValuePair<Rectangle, object>(new Rectangle(0, y, Width, line + Padding), group));
-                y += line + Padding;
+                parts.Add(new KeyValuePair<Rectangle, object>(new Rectangle(0, y, Width, line + Gap), group));
+                y += line + Gap;
                 if (group.Expanded)
                 {
                     foreach (UltraExplorerBarItem item in group.Items)
                     {
                         if (!item.Visible)
                             continue;
-                        int height = group.StyleOf(item) == ItemStyle.Separator ? Padding * 2
+                        int height = group.StyleOf(item) == ItemStyle.Separator ? Gap * 2
                             : Math.Max(line, ImageOf(item) == null ? 0 : ImageSizeSmall.Height + 4);
                         parts.Add(new KeyValuePair<Rectangle, object>(new Rectangle(0, y, Width, height), new KeyValuePair<UltraExplorerBarGroup, UltraExplorerBarItem>(group, item)));
                         y += height;
@@ -296,25 +296,25 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 if (group != null)
                 {
                     using (Brush header = new SolidBrush(ControlPaint.Dark(back, 0.1f)))
-                        e.Graphics.FillRectangle(header, Padding / 2, r.Y + Padding / 2, r.Width - Padding, r.Height - Padding);
-                    TextRenderer.DrawText(e.Graphics, (group.Expanded ? "▾ " : "▸ ") + group.Text, Font, new Rectangle(Padding, r.Y, r.Width - Padding * 2, r.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                        e.Graphics.FillRectangle(header, Gap / 2, r.Y + Gap / 2, r.Width - Gap, r.Height - Gap);
+                    TextRenderer.DrawText(e.Graphics, (group.Expanded ? "▾ " : "▸ ") + group.Text, Font, new Rectangle(Gap, r.Y, r.Width - Gap * 2, r.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                     continue;
                 }
                 var entry = (KeyValuePair<UltraExplorerBarGroup, UltraExplorerBarItem>)part.Value;
                 if (entry.Key.StyleOf(entry.Value) == ItemStyle.Separator)
                 {
                     using (Pen pen = new Pen(fore))
-                        e.Graphics.DrawLine(pen, Padding * 2, r.Y + r.Height / 2, r.Width - Padding * 2, r.Y + r.Height / 2);
+                        e.Graphics.DrawLine(pen, Gap * 2, r.Y + r.Height / 2, r.Width - Gap * 2, r.Y + r.Height / 2);
                     continue;
                 }
-                int x = Padding * 2;
+                int x = Gap * 2;
                 Image image = ImageOf(entry.Value);
                 if (image != null)
                 {
                     e.Graphics.DrawImage(image, x, r.Y + (r.Height - ImageSizeSmall.Height) / 2, ImageSizeSmall.Width, ImageSizeSmall.Height);
-                    x += ImageSizeSmall.Width + Padding;
+                    x += ImageSizeSmall.Width + Gap;
                 }
-                TextRenderer.DrawText(e.Graphics, entry.Value.Text, Font, new Rectangle(x, r.Y, r.Width - x - Padding, r.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                TextRenderer.DrawText(e.Graphics, entry.Value.Text, Font, new Rectangle(x, r.Y, r.Width - x - Gap, r.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             }
         }
 
