@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using OBLEMEX.Framework;
 using OBLEMEX.Interfaces.Common;
 using OBLEMEX.Skif;
@@ -23,9 +24,15 @@ namespace OBLEMEX.Tests
                 project.CreateInterface("type=lir917;address=0").CreateEncoder("discontinuity=1;type=Angular");
                 project.CreateInterface("type=lir530;port=COM14").CreateEncoder("discontinuity=1;address=2;type=Linear");
                 project.CreateInterface("type=lir915;port=COM16;baud_rate=19200;protocol=BCD").CreateEncoder("address=5;discontinuity=1;type=Linear;data_capacity=0");
+                var list = (ListView)project.Controls.Find("lstInterfaces", true)[0];
+                var bar = (Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar)project.Controls.Find("projectBar", true)[0];
+                _ = list.Handle; // a list without a handle raises no selection events
+                list.Items[0].Selected = true;
+                Assert.True(bar.Groups["Tasks"].Items["RemoveDevice"].Visible);
                 Assert.True(project.Save(path));
                 Assert.True(project.Close());
                 Assert.False(project.IsOpen);
+                Assert.False(bar.Groups["Tasks"].Items["RemoveDevice"].Visible);
                 Assert.Empty(LirFramework.Current);
 
                 project.Open(path);

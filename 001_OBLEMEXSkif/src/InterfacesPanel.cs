@@ -332,6 +332,7 @@ namespace OBLEMEX.Skif
 		void project_ProjectClosed(object sender, EventArgs e)
 		{
 			lstInterfaces.Items.Clear();
+			MakeOptionalItemsVisible(false);
 		}
 		
 		void lstDevices_SelectedIndexChanged(object sender, EventArgs e)
