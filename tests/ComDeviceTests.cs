@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using OBLEMEX.Framework;
 using OBLEMEX.Interfaces.Common;
 using OBLEMEX.Interfaces.Lir530;
@@ -117,6 +118,33 @@ namespace OBLEMEX.Tests
             {
                 LirFramework.Current.Remove(ifc);
             }
+        }
+
+        [Fact]
+        public void Lir915PollsOnPastAnEncoderThatDoesNotAnswer()
+        {
+            // The ASCII device on COM15 leaves BCD requests unanswered.
+            IInterface ifc = LirFramework.Current.Create("type=lir915;port=COM15;baud_rate=19200;protocol=BCD");
+            try
+            {
+                IEncoder[] encoders = Enumerable.Range(1, 2).Select(n => ifc.CreateEncoder("address=" + n + ";discontinuity=1;type=Linear;data_capacity=0")).ToArray();
+                ifc.Update();
+                ifc.Update();
+                Assert.All(encoders, e => Assert.Equal(1, e.Status));
+            }
+            finally
+            {
+                LirFramework.Current.Remove(ifc);
+            }
+        }
+
+        [Fact]
+        public void Lir915AsciiCoordinateAboveTheIntRangeReadsAsTheAlarmValue()
+        {
+            var transceiver = new AsciiTransceiver(new System.IO.Ports.SerialPort());
+            MethodInfo make = typeof(AsciiTransceiver).GetMethod("MakeCoordinate", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.Equal(-123, make.Invoke(transceiver, new object[] { ">-123\r".ToCharArray() }));
+            Assert.Equal(int.MaxValue, make.Invoke(transceiver, new object[] { ">2147483648\r".ToCharArray() }));
         }
 
         [Fact]

@@ -63,6 +63,7 @@ namespace OBLEMEX.Framework
                 if (updateThread == null)
                 {
                     updateThread = new Thread(new ThreadStart(UpdateInterfaces));
+                    updateThread.IsBackground = true;
 
                     // Set before Start so the new thread does not see the stop value and exit at
                     // once.

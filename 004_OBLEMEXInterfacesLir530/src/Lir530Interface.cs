@@ -353,12 +353,13 @@ namespace OBLEMEX.Interfaces.Lir530
             }
             catch (TimeoutException)
             {
-                // ForEach here runs without the lock that the success path takes.
-                encoders.ForEach(enc => enc.Status = 1);
+                lock (this.encoders)
+                    encoders.ForEach(enc => enc.Status = 1);
             }
             catch (System.IO.IOException)
             {
-                encoders.ForEach(enc => enc.Status = 2);
+                lock (this.encoders)
+                    encoders.ForEach(enc => enc.Status = 2);
             }
         }
 

@@ -258,7 +258,7 @@ namespace OBLEMEX.Interfaces.Lir915
 
         private int MakeCoordinate(char[] ascii)
         {
-            int coordinate = int.MaxValue;
+            long coordinate = int.MaxValue;
             // Searches the whole buffer, including any bytes left over from an earlier frame
             // beyond the current stop character.
             int stopIndex = Array.IndexOf(ascii, stopToken);
@@ -282,7 +282,7 @@ namespace OBLEMEX.Interfaces.Lir915
                 while (pow >= 0)
                 {
                     // Masking with 0x0F turns an ASCII digit '0'..'9' into its value 0..9.
-                    coordinate += ((ascii[j] & 0x0F) * powOfTen[pow]);
+                    coordinate += ((ascii[j] & 0x0F) * (long)powOfTen[pow]);
                     pow--;
                     j++;
                 }
@@ -291,7 +291,8 @@ namespace OBLEMEX.Interfaces.Lir915
                     coordinate *= -1;
                 }
             }
-            return coordinate;
+            // A ten-digit value above the int range is reported as int.MaxValue, the alarm value.
+            return (int)Math.Min(coordinate, int.MaxValue);
         }
     }
 }

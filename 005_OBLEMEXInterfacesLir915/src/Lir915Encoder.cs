@@ -169,7 +169,7 @@ namespace OBLEMEX.Interfaces.Lir915
                 {
                     // For angular encoders with a capacity, the configured discontinuity is
                     // replaced by the number of counts per turn.
-                    discontinuity = 1 << capacity;
+                    discontinuity = 1L << capacity;
                 }
             }
             

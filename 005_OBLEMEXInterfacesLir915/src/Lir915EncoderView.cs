@@ -29,7 +29,7 @@ namespace OBLEMEX.Interfaces.Lir915
                 {
                     // With a capacity of n bits one full turn of 1296000 arc seconds is split into
                     // 2^n counts, e.g. n = 16 gives about 19.78 seconds per count.
-                    angularFactor = (360.0 * 3600) / (1 << encoder.Capacity);
+                    angularFactor = (360.0 * 3600) / (1L << encoder.Capacity);
                 }
             }
         }

@@ -501,7 +501,9 @@ namespace OBLEMEX.Interfaces.Lir915
                          * Если проблемы с обновлением, то дать ему время на переключение курсора.
                          * Вдруг, предыдущий датчик не настроен.
                          */
-                        if (Update(encoders[cursor]))
+                        // An encoder that failed with an error (status other than 0) gives way to
+                        // the next one, so one that does not answer cannot stop the others.
+                        if (Update(encoders[cursor]) || encoders[cursor].Status != 0)
                         {
                             cursor++;
                         }

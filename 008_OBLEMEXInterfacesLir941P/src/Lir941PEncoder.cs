@@ -120,7 +120,7 @@ namespace OBLEMEX.Interfaces.Lir941P
             // A coordinate converter ignores the configured discontinuity and takes the full count
             // range, 2^Capacity, instead.
             if (encoderType == EncoderType.Angular)
-                discontinuity = 1 << capacity;
+                discontinuity = 1L << capacity;
 
             // Every point starts at int.MaxValue, which the view shows as "No point" until a value
             // is read or latched.

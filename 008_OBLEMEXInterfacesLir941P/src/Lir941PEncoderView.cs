@@ -17,7 +17,7 @@ namespace OBLEMEX.Interfaces.Lir941P
                     // 1296000 is the number of arc seconds in a full turn, spread over 2^Capacity
                     // counts. Example: Capacity 16 gives 1296000 / 65536 ≈ 19.78 seconds per
                     // count.
-                    angularFactor = 1296000.0 / (1 << lir941PEncoder.Capacity);
+                    angularFactor = 1296000.0 / (1L << lir941PEncoder.Capacity);
                 }
                 else
                     angularFactor = 324000 / encoder.Discontinuity;
