@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using OBLEMEX.Framework;
 using OBLEMEX.Interfaces.Common;
 using OBLEMEX.Interfaces.Lir940P;
@@ -93,6 +95,33 @@ namespace OBLEMEX.Tests
                 Assert.NotEqual(counter, board.ReadUInt32(4) & 0xFFFFFF);
             }
             Assert.Throws<InvalidOperationException>(() => new PCIBoard(3));
+        }
+
+        [Fact]
+        public void DebuggerWritesAndReadsTheListedBoardWhenALowerOneIsMissing()
+        {
+            using (var debugger = new Debugger())
+            {
+                // As when board 0 does not open: it is not listed and its slot stays empty.
+                var boards = (PCIBoard[])typeof(Debugger).GetField("boards", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(debugger);
+                boards[0].Dispose();
+                boards[0] = null;
+                foreach (string name in new[] { "cmbReadPort", "cmbWritePort" })
+                {
+                    var ports = (ComboBox)debugger.Controls.Find(name, true)[0];
+                    ports.Items.RemoveAt(0);
+                    ports.SelectedIndex = 0;
+                }
+                ((NumericUpDown)debugger.Controls.Find("nudWriteOffset", true)[0]).Value = 48;
+                ((NumericUpDown)debugger.Controls.Find("nudReadOffset", true)[0]).Value = 48;
+                // Enter in the multiline box puts a line break among the decimal digits.
+                debugger.Controls.Find("txtWriteBitsData", true)[0].Text = "12\r\n34";
+                typeof(Debugger).GetMethod("Write", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(debugger, null);
+                typeof(Debugger).GetMethod("Read", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(debugger, null);
+                Assert.Equal("1234", debugger.Controls.Find("txtReadBitsData", true)[0].Text);
+                using (var board = new PCIBoard(1))
+                    Assert.Equal(1234u, board.ReadUInt32(48));
+            }
         }
     }
 }

@@ -443,7 +443,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// </summary>
         private void Read()
         {
-            int port = cmbReadPort.SelectedIndex;
+            int port = (byte)cmbReadPort.SelectedItem;
 
             // The offset control is limited to 0–255, so the byte cast never truncates.
             byte offset = (byte)nudReadOffset.Value;
@@ -574,7 +574,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// </summary>
         private void Write()
         {
-            int port = cmbWritePort.SelectedIndex;
+            int port = (byte)cmbWritePort.SelectedItem;
             byte offset = (byte)nudWriteOffset.Value;
             uint value = GetValue(writeBoxes, writeWidth);
 
@@ -680,9 +680,10 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             uint pow = 1;
             for (int i = text.Length - 1; i >= 0; i--)
             {
-                // Carriage returns pass the key filter in the multiline box and are skipped here
+                // Carriage returns pass the key filter in the multiline box, and line feeds and
+                // pasted characters outside the mask reach the text too; all are skipped here
                 // without using up a digit position.
-                if (text[i] == (char)(13)) continue;
+                if (text[i] == (char)(13) || mask.IndexOf(text[i]) == -1) continue;
                 // The arithmetic is unchecked uint, so input longer than 32 bits wraps modulo 2^32
                 // instead of throwing.
                 val += pow * (uint)mask.IndexOf(text[i]);
