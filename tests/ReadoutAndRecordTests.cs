@@ -86,8 +86,12 @@ namespace OBLEMEX.Tests
                     ((NumericUpDown)record.Controls.Find("nudMiliseconds", true)[0]).Value = 40;
                     ((NumericUpDown)record.Controls.Find("nudPeriods", true)[0]).Value = 3;
                     Call(record, "btnStartStop_Click", null, EventArgs.Empty);
+                    // The mode can't change under a run, or the stop would undo the other mode.
+                    Control mode = record.Controls.Find("cmbSaveMode", true)[0];
+                    Assert.False(mode.Enabled);
                     Pump(600);
                     Assert.Equal(3, table.Rows.Count);
+                    Assert.True(mode.Enabled);
                     Assert.All(table.Rows.Cast<DataRow>(), row => Assert.NotEqual("", row[1].ToString()));
 
                     // Signal mode: only the chosen address and signal type add a row.
@@ -129,6 +133,13 @@ namespace OBLEMEX.Tests
         [Fact]
         public void SignalChoiceOutlivesTheClosedDialog()
         {
+            using (var dialog = new EventSelectDialog())
+            {
+                // With no board to choose, there is nothing to accept.
+                dialog.Show();
+                Pump(100);
+                Assert.False(dialog.Controls.Find("sbtnAccept", true)[0].Enabled);
+            }
             IInterface ifc = LirFramework.Current.Create("type=lir940p;address=2");
             try
             {

@@ -248,9 +248,6 @@ namespace OBLEMEX.Skif
       }
       else if (page == this.tabLIR917Page)
       {
-        
-        // This combo box is not a drop-down list, so text the user types does not become
-        // SelectedItem.
         int address = int.Parse(this.cmbLIR917Address.SelectedItem.ToString());
         this.initStr = String.Format("type={0};address={1}", "lir917", address);
         this.DialogResult = DialogResult.OK;
@@ -615,6 +612,7 @@ namespace OBLEMEX.Skif
       // 
       // cmbLIR917Address
       // 
+      this.cmbLIR917Address.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.cmbLIR917Address.FormattingEnabled = true;
       this.cmbLIR917Address.Location = new System.Drawing.Point(240, 97);
       this.cmbLIR917Address.Margin = new System.Windows.Forms.Padding(4);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
 
@@ -99,7 +100,7 @@ namespace OBLEMEX.Skif
 		{
 			if (Valid())
 			{
-				double dc = double.Parse(txtDiscontinuity.Text);
+				double dc = double.Parse(txtDiscontinuity.Text, CultureInfo.InvariantCulture);
 				if (dc > 0)
 				{
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
@@ -198,13 +199,13 @@ namespace OBLEMEX.Skif
 			if (cmbEncoderType.SelectedIndex == (int)MenuItems.Linear)
 			{
 				double parsed;
-				result = double.TryParse(discontinuity, out parsed);
+				result = double.TryParse(discontinuity, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed);
 				result = result && (parsed > 0);
 			}
 			else
 			{
-				int parsed;
-				result = int.TryParse(discontinuity, out parsed);
+				long parsed;
+				result = long.TryParse(discontinuity, out parsed);
 				result = result && (parsed > 0);
 			}
 			return result;
@@ -221,9 +222,9 @@ namespace OBLEMEX.Skif
 				{
 					txtDiscontinuity.Enabled = false;
 					// For absolute angular encoders the resolution follows the bit width, e.g. a
-					// capacity of 12 gives 1 << 12 = 4096. The box is disabled so the user cannot
-					// edit the value.
-					txtDiscontinuity.Text = (1 << (int)nudCapacity.Value).ToString();
+					// capacity of 12 gives 1 << 12 = 4096; the shift is done in a long, so widths 31
+					// and 32 fit too. The box is disabled so the user cannot edit the value.
+					txtDiscontinuity.Text = (1L << (int)nudCapacity.Value).ToString();
 				}
 			}
 		}
@@ -231,6 +232,7 @@ namespace OBLEMEX.Skif
 		private void cmbEncoderType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ReshapeDialog();
+			sbtnAccept.Enabled = Valid();
 		}
 
 		private void nudCapacity_ValueChanged(object sender, EventArgs e)

@@ -4,6 +4,7 @@ namespace OBLEMEX.Skif
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
     using OBLEMEX.Interfaces.Common;
     using Infragistics.Win.UltraWinExplorerBar;
@@ -55,7 +56,7 @@ namespace OBLEMEX.Skif
         {
             bool isValid = true;
             double double_disc;
-            isValid &= double.TryParse(txtDiscontinuity.Text, out double_disc);
+            isValid &= double.TryParse(txtDiscontinuity.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double_disc);
             isValid &= (double_disc != 0);
             return isValid;
         }
@@ -69,7 +70,7 @@ namespace OBLEMEX.Skif
         {
             if (Valid())
             {
-                double discont = double.Parse(this.txtDiscontinuity.Text);
+                double discont = double.Parse(this.txtDiscontinuity.Text, CultureInfo.InvariantCulture);
                 // This produces text such as "discontinuity=0.5;type=..." for
                 // Interface.CreateEncoder. The number is formatted with the current culture.
                 encInfo = String.Format("discontinuity={0};type={1}",

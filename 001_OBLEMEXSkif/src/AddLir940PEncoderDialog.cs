@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using OBLEMEX.Interfaces.Common;
 
@@ -35,8 +36,8 @@ namespace OBLEMEX.Skif
 
 			// Выбрать первый пункт
 			cmbAddress.SelectedIndex = 0;
-			// Setting the selection does not raise TextChanged, so the Add button state stays as
-			// the designer left it until the text is edited.
+			// A change of type checks the text again, as an edit does, so the Add button follows
+			// the rules of the chosen type.
 			cmbEncoderType.SelectedIndex = 0;
 		}
 
@@ -82,7 +83,7 @@ namespace OBLEMEX.Skif
 			if (cmbEncoderType.SelectedIndex == 0)
 			{
 				double discontinuity;
-				valid &= double.TryParse(newDiscontinuity, out discontinuity);
+				valid &= double.TryParse(newDiscontinuity, NumberStyles.Float, CultureInfo.InvariantCulture, out discontinuity);
 				// Zero is refused for either type, so "0" or "0.0" keeps the Add button disabled.
 				valid &= discontinuity != 0.0;
 			}
@@ -126,7 +127,7 @@ namespace OBLEMEX.Skif
 		private void btnAccept_Click(object sender, EventArgs e)
 		{
 			// Полученные значения
-			double discontinuity = double.Parse(txtDiscontinuity.Text);
+			double discontinuity = double.Parse(txtDiscontinuity.Text, CultureInfo.InvariantCulture);
 
 			// Сохранить результат
 			encInfo = String.Format("discontinuity={0};address={1};type={2}",
@@ -182,6 +183,7 @@ namespace OBLEMEX.Skif
 			this.txtDiscontinuity.TabIndex = 3;
 			this.txtDiscontinuity.Text = "1";
 			this.txtDiscontinuity.TextChanged += new System.EventHandler(this.txtDiscontinuity_TextChanged);
+			this.cmbEncoderType.SelectedIndexChanged += new System.EventHandler(this.txtDiscontinuity_TextChanged);
 			this.txtDiscontinuity.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDiscontinuity_KeyPress);
 			// 
 			// cmbAddress

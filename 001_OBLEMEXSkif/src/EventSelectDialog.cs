@@ -52,8 +52,10 @@ namespace OBLEMEX.Skif
         {
             base.OnShown(e);
             FillEventTree();
-            // The signal box stays disabled until a board node is chosen in the tree.
+            // The signal box and the accept button stay disabled until a board node is chosen in
+            // the tree.
             gbSignalProperties.Enabled = false;
+            sbtnAccept.Enabled = false;
         }
 
         /// <summary>

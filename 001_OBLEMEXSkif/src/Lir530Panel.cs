@@ -220,6 +220,7 @@ namespace OBLEMEX.Skif
 
 			// Подписать окно на случай удаления преобразователя
 			EncoderRemoved += st.OnEncoderRemove;
+			st.FormClosed += delegate { EncoderRemoved -= st.OnEncoderRemove; };
 
 			// Открыть окно индикации
 			st.Show();

@@ -121,7 +121,7 @@ namespace OBLEMEX.Skif
             }
             if (e.KeyCode == Keys.Back)
             {
-                DropPoint();
+                btnDropCoordinate_Click(sender, e);
             }
         }
 

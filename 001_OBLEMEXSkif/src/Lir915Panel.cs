@@ -202,6 +202,7 @@ namespace OBLEMEX.Skif
             // The subscription lets the readout window react when this encoder is removed;
             // RemoveEncoder raises it through NotifyAboutRemove.
             EncoderRemoved += ledTool.OnEncoderRemove;
+            ledTool.FormClosed += delegate { EncoderRemoved -= ledTool.OnEncoderRemove; };
 
             ledTool.Show();
         }
@@ -224,6 +225,7 @@ namespace OBLEMEX.Skif
                 // This sits in finally so that updating resumes even if the dialog throws;
                 // otherwise the suspension would persist.
                 LirFramework.Current.ResumeUpdating();
+                progIfc.Dispose();
             }
         }
 

@@ -113,6 +113,7 @@ namespace OBLEMEX.Skif
 
             var window = new Lir940PLed(deviceToOpen.CreateView(0));
             EncoderRemoved += window.OnEncoderRemove;
+            window.FormClosed += delegate { EncoderRemoved -= window.OnEncoderRemove; };
             window.Show();
         }
 

@@ -77,7 +77,7 @@ namespace OBLEMEX.Skif
 		{
 			InitializeComponent();
 			IEncoder encoder = encoderView.Encoder;
-			// Example: an absolute encoder at address 2 on interface address 1 gives "Угловой
+			// Example: an angular encoder at address 2 on interface address 1 gives "Угловой
 			// преобразователь 2 PCI1"; any other encoder type is labelled "Линейный".
 			name = string.Format("{0} преобразователь {1} PCI{2}",
 				encoder.EncoderType == EncoderType.Angular ? "Угловой" : "Линейный",

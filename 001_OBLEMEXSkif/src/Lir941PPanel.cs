@@ -225,6 +225,7 @@ namespace OBLEMEX.Skif
             // The readout window subscribes to removal so it can close itself when this encoder is
             // deleted.
             EncoderRemoved += ledWindow.OnEncoderRemove;
+            ledWindow.FormClosed += delegate { EncoderRemoved -= ledWindow.OnEncoderRemove; };
             ledWindow.Show();
         }
 

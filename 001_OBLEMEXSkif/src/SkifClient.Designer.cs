@@ -341,8 +341,8 @@ namespace OBLEMEX.Skif
 
         private void mnuProgramInterface_Click(object sender, System.EventArgs e)
         {
-            var form = new ProgramInterfaceTool.ProgramInterface();
-            form.ShowDialog(this);
+            using (var form = new ProgramInterfaceTool.ProgramInterface())
+                form.ShowDialog(this);
         }
 
         #endregion
@@ -476,9 +476,10 @@ namespace OBLEMEX.Skif
                 ToFileSelectDialog fileRecord = new ToFileSelectDialog();
                 if (fileRecord.ShowDialog(this) == DialogResult.OK)
                 {
-                    ToFile record = new ToFile(fileRecord.ToRecord);
-                    record.ShowDialog(this);
+                    using (ToFile record = new ToFile(fileRecord.ToRecord))
+                        record.ShowDialog(this);
                 }
+                fileRecord.Dispose();
             }
         }
 

@@ -165,9 +165,8 @@ namespace OBLEMEX.Skif
         {
             if (nudMiliseconds.Value == milisecsInSecond)
             {
-                // When milliseconds reach 1000, they roll over into one second. This resets to 15,
-                // not 0, so the interval does not fall below 15 ms after the rollover.
-                nudMiliseconds.Value = 15;
+                // When milliseconds reach 1000, they roll over into one second.
+                nudMiliseconds.Value = 0;
                 nudSeconds.Value++;
             }
         }
@@ -340,6 +339,7 @@ namespace OBLEMEX.Skif
             sbtnStartStopReading.Text = "Стоп";
             sbtnStartStopReading.ImageIndex = 1;
             sbtnSaveToFile.Enabled = false;
+            cmbSaveMode.Enabled = false;
             dataGrid.Enabled = false;
             // The grid is disabled and its scrollbars are hidden while reading; SetAfterReadView
             // restores them.
@@ -352,6 +352,7 @@ namespace OBLEMEX.Skif
         {
             sbtnStartStopReading.Text = "Записать";
             sbtnSaveToFile.Enabled = true;
+            cmbSaveMode.Enabled = true;
             dataGrid.Enabled = true;
             dataGrid.ScrollBars = ScrollBars.Both;
             dataGrid.Visible = true;
@@ -401,8 +402,8 @@ namespace OBLEMEX.Skif
         {
             if (isReading)
             {
-                // saveMode must not change while reading, or StopReading tears down the wrong
-                // source. During a run, only the mode chosen at start is undone.
+                // The mode box is disabled while reading, so saveMode is still the mode chosen at
+                // start and StopReading tears down that source.
                 if (saveMode == SaveMode.ByTimer) readTimer.Stop();
                 else extSignalIfc.ExternalSignalReceived -= OnExternalSignalReceived;
                 SetAfterReadView();

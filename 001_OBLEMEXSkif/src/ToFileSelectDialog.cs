@@ -46,8 +46,9 @@ namespace OBLEMEX.Skif
             base.OnShown(e);
             // Filled on show rather than in the constructor so it reflects the encoder windows
             // open at that moment; the record list is cleared too, so earlier choices do not carry
-            // over.
+            // over, and the accept button follows the emptied list.
             RefreshTree();
+            SetAcceptButton();
         }
 
         /// <summary>

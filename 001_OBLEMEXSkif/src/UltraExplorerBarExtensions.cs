@@ -20,8 +20,8 @@ namespace OBLEMEX.Skif
         /// </summary>
         static UltraExplorerBarExtensions() 
         {
-            // One shared separator item is created once and handed out by Separator; every caller
-            // that adds it to a group receives this same instance, not a copy.
+            // The separator item is made once as a pattern; Separator hands out a new item of its
+            // style on each call, since an item can belong to one group only.
             separator = new UltraExplorerBarItem();
             // Setting the style to Separator makes the item draw as a dividing line.
             separator.Settings.Style = ItemStyle.Separator;
@@ -33,7 +33,12 @@ namespace OBLEMEX.Skif
         /// <value>Значение линии-разделителя.</value>
         public static UltraExplorerBarItem Separator
         {
-            get { return separator; }
+            get
+            {
+                UltraExplorerBarItem item = new UltraExplorerBarItem();
+                item.Settings.Style = separator.Settings.Style;
+                return item;
+            }
         }
     }
     #endregion

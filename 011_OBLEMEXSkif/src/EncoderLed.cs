@@ -662,8 +662,7 @@ namespace OBLEMEX.Skif
             Control control = sender as Control;
             if (control != null)
             {
-                // Built without an alpha byte, so this is a 0xFF9900 value whose alpha is zero.
-                control.BackColor = Color.FromArgb((0xFF << 16) + (0x99 << 8) + (0x00 << 0));
+                control.BackColor = Color.FromArgb(0xFF, 0x99, 0x00);
             }
         }
 
@@ -672,7 +671,7 @@ namespace OBLEMEX.Skif
             Control control = sender as Control;
             if (control != null)
             {
-                control.BackColor = Color.FromArgb((0x32 << 16) + (0x8D << 8) + (0xCC << 0));
+                control.BackColor = Color.FromArgb(0x32, 0x8D, 0xCC);
             }
         }
 
