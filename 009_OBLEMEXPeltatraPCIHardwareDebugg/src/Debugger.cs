@@ -1006,6 +1006,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             // 
             // cmbWritePort
             // 
+            this.cmbWritePort.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbWritePort.FormattingEnabled = true;
             this.cmbWritePort.Location = new System.Drawing.Point(336, 37);
             this.cmbWritePort.Margin = new System.Windows.Forms.Padding(4);
@@ -1686,6 +1687,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             // 
             // cmbReadPort
             // 
+            this.cmbReadPort.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbReadPort.FormattingEnabled = true;
             this.cmbReadPort.Location = new System.Drawing.Point(336, 38);
             this.cmbReadPort.Margin = new System.Windows.Forms.Padding(4);
