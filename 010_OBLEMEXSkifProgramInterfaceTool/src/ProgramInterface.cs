@@ -28,8 +28,8 @@ namespace OBLEMEX.Skif.ProgramInterfaceTool
         #region Private Methods
         /// <summary>
         /// Fills the form from a known sensor and locks the port and settings, so the sensor is
-        /// programmed with the settings it has in the project. The port combo is set to "COM" plus the interface address, e.g.
-        /// address 3 selects "COM3".
+        /// programmed with the settings it has in the project. The port combo is set to "COM" plus
+        /// the interface address, e.g. address 3 selects "COM3".
         /// </summary>
         private void SetupSettings(IEncoder encoder)
         {
