@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using OBLEMEX.Framework;
@@ -21,11 +20,6 @@ namespace OBLEMEX.Tests
             return parent.Controls.Find(name, true)[0];
         }
 
-        private static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void AddDialogGivesTheSetupStringOfTheChosenUsbInterface()
         {
@@ -37,7 +31,7 @@ namespace OBLEMEX.Tests
                     add.Stop();
                     var tabs = (TabControl)Find(dialog, "tabDeviceType");
                     tabs.SelectedTab = (TabPage)Find(dialog, "tabLIR917Page");
-                    Call(dialog, "btnAdd_Click");
+                    ReadoutAndRecordTests.Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
                 };
                 add.Start();
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
@@ -58,7 +52,7 @@ namespace OBLEMEX.Tests
                     Control accept = Find(dialog, "sbtnAccept");
                     Find(dialog, "txtDiscontinuity").Text = "0.5";
                     Assert.True(accept.Enabled);
-                    Call(dialog, "btnAccept_Click");
+                    ReadoutAndRecordTests.Call(dialog, "btnAccept_Click", null, EventArgs.Empty);
                     Assert.Equal(0.5, ifc.CreateEncoder(dialog.EncoderToAdd).Discontinuity);
 
                     // An angular resolution must be whole.
@@ -91,7 +85,7 @@ namespace OBLEMEX.Tests
                     ((NumericUpDown)Find(dialog, "nudCapacity")).Value = 31;
                     Assert.Equal("2147483648", Find(dialog, "txtDiscontinuity").Text);
                     Assert.True(Find(dialog, "sbtnAccept").Enabled);
-                    Call(dialog, "btnAccept_Click");
+                    ReadoutAndRecordTests.Call(dialog, "btnAccept_Click", null, EventArgs.Empty);
                     Assert.Equal(2147483648d, ifc.CreateEncoder(dialog.EncoderToAdd).Discontinuity);
                 }
             }

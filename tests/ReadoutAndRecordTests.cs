@@ -26,7 +26,7 @@ namespace OBLEMEX.Tests
                 Application.DoEvents();
         }
 
-        private static object Call(object target, string method, params object[] args)
+        internal static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
