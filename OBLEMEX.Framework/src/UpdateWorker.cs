@@ -158,12 +158,12 @@ namespace OBLEMEX.Framework
 
         public IEnumerator<IInterface> GetEnumerator()
         {
-            return (IEnumerator<IInterface>)interfaces.GetEnumerator();
+            return interfaces.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)interfaces.GetEnumerator();
+            return interfaces.GetEnumerator();
         }
     }
 }
