@@ -138,12 +138,8 @@ namespace OBLEMEX.Interfaces.Common
         /// </summary>
         IEnumerator<IEncoder> IEnumerable<IEncoder>.GetEnumerator()
         {
-            IEncoder enc;
             foreach (var item in encoders)
-            {
-                enc = item;
-                yield return enc;
-            }
+                yield return item;
         }
         #endregion
     }

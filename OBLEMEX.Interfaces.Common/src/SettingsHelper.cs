@@ -23,20 +23,19 @@ namespace OBLEMEX.Interfaces.Common
             // a piece without '=' and the method throws ArgumentException.
             string[] pairs = input.Split(SEPARATOR);
             Dictionary<string, string> d = new Dictionary<string, string>(pairs.Length);
-            string[] temp;
+            string[] keyValue;
             foreach (string p in pairs)
             {
                 // A value that itself contains '=' splits into three parts and is rejected as a
                 // wrong format.
-                temp = p.Split(ASSIGN_SYMBOL);
-                if (temp.Length != 2)
+                keyValue = p.Split(ASSIGN_SYMBOL);
+                if (keyValue.Length != 2)
                 {
-                    ArgumentException ex = new ArgumentException("Wrong format of initialization string.", "input");
-                    throw ex;
+                    throw new ArgumentException("Wrong format of initialization string.", "input");
                 }
                 // Keys and values are lower-cased and trimmed, so lookups must use lower-case
                 // names; a repeated key makes Dictionary.Add throw ArgumentException.
-                d.Add(temp[0].ToLower().Trim(), temp[1].ToLower().Trim());
+                d.Add(keyValue[0].ToLower().Trim(), keyValue[1].ToLower().Trim());
             }
             return d;
         }
