@@ -48,7 +48,7 @@ namespace OBLEMEX.Interfaces.Lir530
         /// <summary>
         /// Последовательный порт.
         /// </summary>
-        private SerialPort s_port;
+        private SerialPort serialPort;
 
         /// <summary>
         /// Адрес интерфейса. По сути, имя последовательного порта. Предназначено главным образом именно для обеспечения
@@ -116,15 +116,15 @@ namespace OBLEMEX.Interfaces.Lir530
             {
                 baudRate = 9600;
             }
-            this.s_port = new SerialPort(portName, baudRate);
+            this.serialPort = new SerialPort(portName, baudRate);
             // The 50 ms timeouts make Read throw TimeoutException rather than block, and Update
             // reports that as status 1.
-            this.s_port.WriteTimeout = 50;
-            this.s_port.ReadTimeout = 50;
+            this.serialPort.WriteTimeout = 50;
+            this.serialPort.ReadTimeout = 50;
             
             try
             {
-                this.s_port.Open();
+                this.serialPort.Open();
             }
             catch (UnauthorizedAccessException)
             {
@@ -135,7 +135,7 @@ namespace OBLEMEX.Interfaces.Lir530
                 throw new OBLEMEX.Interfaces.Common.InitializationException("Не удалось утсановить связь с индикацией на " + portName + ".");
             }
             // Waits one read-timeout period after opening before the first read.
-            System.Threading.Thread.Sleep(s_port.ReadTimeout);
+            System.Threading.Thread.Sleep(serialPort.ReadTimeout);
 
         }
         #region Implements required methods of Common.GenericInterface<T> abstract class
@@ -161,9 +161,9 @@ namespace OBLEMEX.Interfaces.Lir530
             // calls do not overlap with Update.
             lock (this.encoders)
             {
-                if (this.s_port.IsOpen == false)
+                if (this.serialPort.IsOpen == false)
                 {
-                    this.s_port.Open();
+                    this.serialPort.Open();
                 }
             }
         }
@@ -174,30 +174,30 @@ namespace OBLEMEX.Interfaces.Lir530
         {
             lock (this.encoders)
             {
-                if (this.s_port.IsOpen == true)
+                if (this.serialPort.IsOpen == true)
                 {
-                    this.s_port.Close();
+                    this.serialPort.Close();
                 }
             }
         }
         /// <summary>
         /// Отправляет команду в порт для нажатия кнопки на указанном индикаторе.
         /// </summary>
-        /// <param name="encoderAdress">Aдрес преобразователя от 0 до 2.</param>
+        /// <param name="encoderAddress">Aдрес преобразователя от 0 до 2.</param>
         /// <param name="button">Коммнда, которая нажимает эту кнопку.</param>
-        private void PushButton(int encoderAdress, int button)
+        private void PushButton(int encoderAddress, int button)
         {
             // The address is added to the command code, so 0..2 selects the unit; e.g.
             // SwitchModeCommandKey 0x33 for unit 2 sends 0x35.
-            if (encoderAdress < 0 || 2 < encoderAdress)
+            if (encoderAddress < 0 || 2 < encoderAddress)
             {
-                throw new ArgumentOutOfRangeException("encoderAdress", "Адрес энкодера долен быть [0;2].");
+                throw new ArgumentOutOfRangeException("encoderAddress", "Адрес энкодера долен быть [0;2].");
             }
             // The command code is truncated to a byte before the address is added.
-            byte[] buf = new byte[1] { (byte)((byte)button + encoderAdress) };
+            byte[] buf = new byte[1] { (byte)((byte)button + encoderAddress) };
             lock (this.encoders)
             {
-                this.s_port.Write(buf, 0, buf.Length);
+                this.serialPort.Write(buf, 0, buf.Length);
             }
         }
 
@@ -208,7 +208,7 @@ namespace OBLEMEX.Interfaces.Lir530
         {
             byte[] buf = new byte[] { 0x39 };
             // Sends one byte without taking the lock used by PushButton.
-            this.s_port.Write(buf, 0, buf.Length);
+            this.serialPort.Write(buf, 0, buf.Length);
         }
         /// <summary>
         /// Управляет передачей команд на преобразователь.
@@ -308,21 +308,21 @@ namespace OBLEMEX.Interfaces.Lir530
         {
             // A least-significant byte above 0x99 cannot be packed BCD and marks a frame with no
             // valid reading, which is returned as Int32.MaxValue.
-            if (buffer[(byte)encoderAddress * bytesPerEncoder + 1] <= 0x99)
+            if (buffer[encoderAddress * bytesPerEncoder + 1] <= 0x99)
             {
                 // Four packed-BCD bytes after the start byte, least-significant byte first, give
                 // eight decimal digits. For unit 0, bytes 0x21 0x43 0x65 0x07 give 7654321.
-                int coordinate = ((buffer[(byte)encoderAddress * bytesPerEncoder + 4] >> 4) & 0x0F) * 10000000
-                               + (buffer[(byte)encoderAddress * bytesPerEncoder + 4] & 0x0F) * 1000000
-                               + ((buffer[(byte)encoderAddress * bytesPerEncoder + 3] >> 4) & 0x0F) * 100000
-                               + (buffer[(byte)encoderAddress * bytesPerEncoder + 3] & 0x0F) * 10000
-                               + ((buffer[(byte)encoderAddress * bytesPerEncoder + 2] >> 4) & 0x0F) * 1000
-                               + (buffer[(byte)encoderAddress * bytesPerEncoder + 2] & 0x0F) * 100
-                               + ((buffer[(byte)encoderAddress * bytesPerEncoder + 1] >> 4) & 0x0F) * 10
-                               + (buffer[(byte)encoderAddress * bytesPerEncoder + 1] & 0x0F);
+                int coordinate = ((buffer[encoderAddress * bytesPerEncoder + 4] >> 4) & 0x0F) * 10000000
+                               + (buffer[encoderAddress * bytesPerEncoder + 4] & 0x0F) * 1000000
+                               + ((buffer[encoderAddress * bytesPerEncoder + 3] >> 4) & 0x0F) * 100000
+                               + (buffer[encoderAddress * bytesPerEncoder + 3] & 0x0F) * 10000
+                               + ((buffer[encoderAddress * bytesPerEncoder + 2] >> 4) & 0x0F) * 1000
+                               + (buffer[encoderAddress * bytesPerEncoder + 2] & 0x0F) * 100
+                               + ((buffer[encoderAddress * bytesPerEncoder + 1] >> 4) & 0x0F) * 10
+                               + (buffer[encoderAddress * bytesPerEncoder + 1] & 0x0F);
                 // A leading digit of 9 means a negative value in ten's complement. For example
                 // 99999990 minus 100000000 gives -10.
-                if (((buffer[(byte)encoderAddress * bytesPerEncoder + 4] >> 4) & 0x0F) == 0x09)
+                if (((buffer[encoderAddress * bytesPerEncoder + 4] >> 4) & 0x0F) == 0x09)
                 {
                     coordinate -= 100000000;
                 }
@@ -346,7 +346,7 @@ namespace OBLEMEX.Interfaces.Lir530
                         for (int i = 0; i < encoders.Count; i++)
                         {
                             encoders[i][Lir530Encoder.OutputPointKey] = Lir530Interface.MakeCoordinate(this.buffer, encoders[i].Address);
-                            encoders[i].Status = 0;
+                            encoders[i].Status = OBLEMEX.Interfaces.Common.Status.OK;
                         }
                     }
                 }
@@ -354,12 +354,12 @@ namespace OBLEMEX.Interfaces.Lir530
             catch (TimeoutException)
             {
                 lock (this.encoders)
-                    encoders.ForEach(enc => enc.Status = 1);
+                    encoders.ForEach(enc => enc.Status = OBLEMEX.Interfaces.Common.Status.IO_TIMEOUT);
             }
             catch (System.IO.IOException)
             {
                 lock (this.encoders)
-                    encoders.ForEach(enc => enc.Status = 2);
+                    encoders.ForEach(enc => enc.Status = OBLEMEX.Interfaces.Common.Status.IO_ERROR);
             }
         }
 
@@ -370,7 +370,7 @@ namespace OBLEMEX.Interfaces.Lir530
         private bool ReadBytes()
         {
             bool isBufferReady = false;
-            if (this.s_port.IsOpen == false)
+            if (this.serialPort.IsOpen == false)
             {
                 throw new System.IO.IOException("Порт закрыт, чтение координаты невозможно.");
             }
@@ -395,8 +395,8 @@ namespace OBLEMEX.Interfaces.Lir530
                         isBufferReady = true;
                         // Clearing the input buffer after each frame drops stale data, so the next
                         // call looks for a fresh start token.
-                        this.s_port.DiscardInBuffer();
-                        this.s_port.DiscardOutBuffer();
+                        this.serialPort.DiscardInBuffer();
+                        this.serialPort.DiscardOutBuffer();
                     }
                     else
                     {
@@ -407,7 +407,7 @@ namespace OBLEMEX.Interfaces.Lir530
                 {
                     // Read may return fewer bytes than asked for, so bytesRead grows over several
                     // calls until it reaches 14.
-                    this.bytesRead += this.s_port.Read(this.buffer, this.bytesRead, Lir530Interface.bytesPerRead - this.bytesRead);
+                    this.bytesRead += this.serialPort.Read(this.buffer, this.bytesRead, Lir530Interface.bytesPerRead - this.bytesRead);
                 }
             }
             else
@@ -419,7 +419,7 @@ namespace OBLEMEX.Interfaces.Lir530
                 {
                     this.buffer[i] = 0;
                 }
-                this.bytesRead += this.s_port.Read(this.buffer, 0, Lir530Interface.bytesPerRead);
+                this.bytesRead += this.serialPort.Read(this.buffer, 0, Lir530Interface.bytesPerRead);
                 this.startIndex = Array.IndexOf(this.buffer, Lir530Interface.startToken);
 
                 if (this.startIndex != -1)
