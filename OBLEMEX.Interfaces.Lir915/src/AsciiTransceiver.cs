@@ -50,7 +50,7 @@ namespace OBLEMEX.Interfaces.Lir915
         /// The port is passed in by the owning interface, which opens and closes it; this class
         /// only reads from it and writes to it.
         /// </summary>
-        SerialPort s_port;
+        SerialPort serialPort;
         /// <summary>
         /// Считает количество принятых байт.
         /// </summary>
@@ -97,10 +97,10 @@ namespace OBLEMEX.Interfaces.Lir915
         /// <summary>
         /// Создает экземпляр класса OBLEMEX.Interfaces.Lir915.AsciiTransceiver.
         /// </summary>
-        /// <param name="s_port">Последовательный порт.</param>
-        public AsciiTransceiver(SerialPort s_port)
+        /// <param name="serialPort">Последовательный порт.</param>
+        public AsciiTransceiver(SerialPort serialPort)
         {
-            this.s_port = s_port;
+            this.serialPort = serialPort;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace OBLEMEX.Interfaces.Lir915
 
         private void CallASCIICommand(byte commandID, int encoderAddress)
         {
-            if (s_port.IsOpen)
+            if (serialPort.IsOpen)
             {
                 // The first byte is rewritten on each call, so the frame always starts with this
                 // byte, whatever happened to the buffer before.
@@ -169,7 +169,7 @@ namespace OBLEMEX.Interfaces.Lir915
                 command[2] = commandID;
                 // When the port is closed the command is dropped without an error, and the next
                 // read then throws.
-                s_port.Write(command, 0, command.Length);
+                serialPort.Write(command, 0, command.Length);
             }
         }
 
@@ -181,7 +181,7 @@ namespace OBLEMEX.Interfaces.Lir915
         public bool ReadCoordinate()
         {
             bool result = false;
-            if (s_port.IsOpen == false)
+            if (serialPort.IsOpen == false)
             {
                 throw new IOException("Порт закрыт, чтение координаты невозможно.");
             }
@@ -197,7 +197,7 @@ namespace OBLEMEX.Interfaces.Lir915
                 {
                     // A count of zero means a new frame is starting, so the read fills the buffer
                     // from its first slot.
-                    charsRead = s_port.Read(asciiBuffer, 0, charsPerASCIIRead);
+                    charsRead = serialPort.Read(asciiBuffer, 0, charsPerASCIIRead);
                 }
 
                 if (asciiBuffer[0] == startToken)
@@ -211,8 +211,8 @@ namespace OBLEMEX.Interfaces.Lir915
                         result = true;
                         // Any bytes still waiting after the frame are thrown away, so the next
                         // request reads only its own reply.
-                        s_port.DiscardInBuffer();
-                        s_port.DiscardOutBuffer();
+                        serialPort.DiscardInBuffer();
+                        serialPort.DiscardOutBuffer();
                     }
                     else if (charsRead == charsPerASCIIRead)
                     {
@@ -224,7 +224,7 @@ namespace OBLEMEX.Interfaces.Lir915
                     {
                         // A partial frame is topped up from the slot right after the last byte
                         // received, never past the 13-byte buffer.
-                        charsRead += s_port.Read(asciiBuffer, charsRead, charsPerASCIIRead - charsRead);
+                        charsRead += serialPort.Read(asciiBuffer, charsRead, charsPerASCIIRead - charsRead);
                     }
                 }
                 else
@@ -234,7 +234,7 @@ namespace OBLEMEX.Interfaces.Lir915
             }
             else
             {
-                charsRead = s_port.Read(asciiBuffer, 0, charsPerASCIIRead);
+                charsRead = serialPort.Read(asciiBuffer, 0, charsPerASCIIRead);
                 // Only the bytes just read are searched; if there is no start character the whole
                 // read is discarded.
                 startIndex = Array.IndexOf(asciiBuffer, startToken, 0, charsRead);

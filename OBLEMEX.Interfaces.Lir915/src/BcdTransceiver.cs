@@ -49,7 +49,7 @@ namespace OBLEMEX.Interfaces.Lir915
         /// <summary>
         /// The port is passed in by the owning interface, which opens and closes it.
         /// </summary>
-        SerialPort s_port;
+        SerialPort serialPort;
         /// <summary>
         /// Считает количество принятых байт.
         /// </summary>
@@ -74,10 +74,10 @@ namespace OBLEMEX.Interfaces.Lir915
         /// <summary>
         /// Создает экземпляр класса OBLEMEX.Interfaces.Lir915.BcdTransceiver.
         /// </summary>
-        /// <param name="s_port">Последовательный порт.</param>
-        public BcdTransceiver(SerialPort s_port)
+        /// <param name="serialPort">Последовательный порт.</param>
+        public BcdTransceiver(SerialPort serialPort)
         {
-            this.s_port = s_port;
+            this.serialPort = serialPort;
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace OBLEMEX.Interfaces.Lir915
         public bool ReadCoordinate()
         {
             bool result = false;
-            if (s_port.IsOpen == false)
+            if (serialPort.IsOpen == false)
             {
                 throw new IOException("Порт закрыт, чтение координаты невозможно.");
             }
@@ -155,7 +155,7 @@ namespace OBLEMEX.Interfaces.Lir915
 
                 // Collects only the bytes still missing up to six, so a slow reply can be gathered
                 // over several calls.
-                bytesRead += s_port.Read(bcdBuffer, bytesRead, bytesPerBCDRead - bytesRead);
+                bytesRead += serialPort.Read(bcdBuffer, bytesRead, bytesPerBCDRead - bytesRead);
 
                 if (bytesRead >= bytesPerBCDRead)
                 {
@@ -165,8 +165,8 @@ namespace OBLEMEX.Interfaces.Lir915
                         bytesRead = 0;
                         result = true;
                         // Leftover input is dropped so the next request reads only its own reply.
-                        s_port.DiscardInBuffer();
-                        s_port.DiscardOutBuffer();
+                        serialPort.DiscardInBuffer();
+                        serialPort.DiscardOutBuffer();
                     }
                     else
                     {
@@ -178,7 +178,7 @@ namespace OBLEMEX.Interfaces.Lir915
             {
                 // A new search overwrites the buffer from slot 0; if there is no start byte the
                 // read is discarded.
-                bytesRead = s_port.Read(bcdBuffer, 0, bytesPerBCDRead);
+                bytesRead = serialPort.Read(bcdBuffer, 0, bytesPerBCDRead);
                 startIndex = Array.IndexOf(bcdBuffer, startToken, 0, bytesRead);
                 if (startIndex != -1)
                 {
@@ -200,13 +200,13 @@ namespace OBLEMEX.Interfaces.Lir915
 
         private void CallBCDCommand(byte commandID, int encoderAddress)
         {
-            if (s_port.IsOpen)
+            if (serialPort.IsOpen)
             {
                 command[0] = commandID;
                 // Unlike the ASCII frame, the command code comes before the address, and there is
                 // no leading byte.
                 command[1] = (byte)encoderAddress;
-                s_port.Write(command, 0, bytesPerBCDCommand);
+                serialPort.Write(command, 0, bytesPerBCDCommand);
             }
         }
 

@@ -6,11 +6,6 @@ namespace OBLEMEX.Interfaces.Lir915
 {
     public class Lir915EncoderView : EncoderView
     {
-        /// <summary>
-        /// Статус датчика, при котором выводится признак "авария".
-        /// </summary>
-        const int alarmStatus = 4;
-
         Lir915Encoder lir915Encoder;
         public Lir915EncoderView(Lir915Encoder encoder, int coordinateKey)
             : base(encoder, coordinateKey)
@@ -23,22 +18,22 @@ namespace OBLEMEX.Interfaces.Lir915
                     // With no bit capacity the angle step comes from the discontinuity: 90 degrees
                     // in arc seconds divided by it, e.g. 324000 / 1000 gives 324 seconds per
                     // count.
-                    angularFactor = (90 * 3600) / encoder.Discontinuity;
+                    angularFactor = AngularFormat.SecPerQuarterCircle / encoder.Discontinuity;
                 }
                 else
                 {
                     // With a capacity of n bits one full turn of 1296000 arc seconds is split into
                     // 2^n counts, e.g. n = 16 gives about 19.78 seconds per count.
-                    angularFactor = (360.0 * 3600) / (1L << encoder.Capacity);
+                    angularFactor = AngularFormat.SecPerCircle / (1L << encoder.Capacity);
                 }
             }
         }
 
         protected override string MakeView()
         {
-            // Status 4 is the only value shown as an alarm; every other status falls through to
+            // ALARM is the only status shown as an alarm; every other status falls through to
             // the normal view.
-            if (status != alarmStatus)
+            if (status != Status.ALARM)
                 return base.MakeView();
             else
                 return "ALARM";
@@ -50,18 +45,18 @@ namespace OBLEMEX.Interfaces.Lir915
                 return base.ToRDMSFormat();
             // The bits above Capacity count whole turns; the low Capacity bits hold the position
             // within the current turn.
-            int wholeMultiplier = coordinate >> lir915Encoder.Capacity;
+            int rotations = coordinate >> lir915Encoder.Capacity;
             // Keeps only the low Capacity bits, e.g. Capacity 16 masks with 0xFFFF.
             int fractionPart = coordinate & ((1 << lir915Encoder.Capacity) - 1);
-            double totalRad = (fractionPart * angularFactor) + offset;
+            double secs = (fractionPart * angularFactor) + offset;
             // The sign is dropped here, so negative angles print with the same digits as positive
             // ones.
-            totalRad = Math.Abs(totalRad);
+            secs = Math.Abs(secs);
             return string.Format("{0}/{1}°{2}´{3}´´",
-                wholeMultiplier,
-                AngularFormat.GetDegrees(totalRad).ToString("000"),
-                AngularFormat.GetMinutes(totalRad).ToString("00"),
-                AngularFormat.GetSeconds(totalRad).ToString("00"));
+                rotations,
+                AngularFormat.GetDegrees(secs).ToString("000"),
+                AngularFormat.GetMinutes(secs).ToString("00"),
+                AngularFormat.GetSeconds(secs).ToString("00"));
         }
 
         protected override string ToDMSFormat()
@@ -71,12 +66,12 @@ namespace OBLEMEX.Interfaces.Lir915
             // Only the position within the turn is shown; the turn count in the high bits is
             // discarded.
             int fractionPart = coordinate & ((1 << lir915Encoder.Capacity) - 1);
-            double totalRad = (fractionPart * angularFactor) + offset;
-            totalRad = Math.Abs(totalRad);
+            double secs = (fractionPart * angularFactor) + offset;
+            secs = Math.Abs(secs);
             return string.Format("{0}°{1}´{2}´´",
-                AngularFormat.GetDegrees(totalRad).ToString("000"),
-                AngularFormat.GetMinutes(totalRad).ToString("00"),
-                AngularFormat.GetSeconds(totalRad).ToString("00"));
+                AngularFormat.GetDegrees(secs).ToString("000"),
+                AngularFormat.GetMinutes(secs).ToString("00"),
+                AngularFormat.GetSeconds(secs).ToString("00"));
         }
     }
 }

@@ -56,7 +56,7 @@ namespace OBLEMEX.Interfaces.Lir915
         /// </summary>
         const byte maxDigitCapacity = 32;
 
-        SerialPort s_port;
+        SerialPort serialPort;
         /// <summary>
         /// Адрес интерфейса есть, на самом деле, COM-порт интерфейса.
         /// </summary>
@@ -237,7 +237,7 @@ namespace OBLEMEX.Interfaces.Lir915
         /// </summary>
         public int BaudRate
         {
-            get { return s_port.BaudRate; }
+            get { return serialPort.BaudRate; }
         }
 
         /// <summary>
@@ -294,20 +294,20 @@ namespace OBLEMEX.Interfaces.Lir915
             }
             // Here value still holds the port name read above; the baud rate and protocol were
             // read into a separate variable so as not to overwrite it.
-            s_port = new SerialPort(value, baudrate);
-            s_port.ReadTimeout = 500;
-            s_port.WriteTimeout = 500;
+            serialPort = new SerialPort(value, baudrate);
+            serialPort.ReadTimeout = 500;
+            serialPort.WriteTimeout = 500;
             if (protocol == Lir915Protocol.ASCII)
             {
-                transceiver = new AsciiTransceiver(s_port);
+                transceiver = new AsciiTransceiver(serialPort);
             }
             else
             {
-                transceiver = new BcdTransceiver(s_port);
+                transceiver = new BcdTransceiver(serialPort);
             }
             try
             {
-                s_port.Open();
+                serialPort.Open();
             }
             catch (UnauthorizedAccessException e)
             {
@@ -335,9 +335,9 @@ namespace OBLEMEX.Interfaces.Lir915
         {
             lock (encoders)
             {
-                if (s_port.IsOpen)
+                if (serialPort.IsOpen)
                 {
-                    s_port.Close();
+                    serialPort.Close();
                 }
             }
         }
@@ -346,9 +346,9 @@ namespace OBLEMEX.Interfaces.Lir915
         {
             lock (encoders)
             {
-                if (s_port.IsOpen == false)
+                if (serialPort.IsOpen == false)
                 {
-                    s_port.Open();
+                    serialPort.Open();
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace OBLEMEX.Interfaces.Lir915
             // Every command expects the encoder address as an int in args[0]; a missing or
             // differently typed argument throws.
             int encoderAdr = (int)args[0];
-            int status = 0;
+            int status = Status.OK;
             switch (cmd)
             {
                 case DropAbsolutePointCommandKey:
@@ -376,8 +376,8 @@ namespace OBLEMEX.Interfaces.Lir915
                 case SetupCommandKey:
                     if (!Setup(encoderAdr))
                     {
-                        // Status 6 reports a setup that the encoder did not confirm.
-                        status = 6;
+                        // IO_INTERFACE_ERROR reports a setup that the encoder did not confirm.
+                        status = Status.IO_INTERFACE_ERROR;
                     }
                     break;
             }
@@ -399,32 +399,32 @@ namespace OBLEMEX.Interfaces.Lir915
                 {
                     // The working baud rate is saved so that the finally block can restore it even
                     // if setup fails.
-                    int encoderBaud = s_port.BaudRate;
-                    byte[] command = MakeSetupCommand(encoderAddress, protocol, s_port.BaudRate, 
+                    int encoderBaud = serialPort.BaudRate;
+                    byte[] command = MakeSetupCommand(encoderAddress, protocol, serialPort.BaudRate, 
                                                       (byte)(encoder.Capacity + encoder.ExtendedCapacity), encoder.UsingAlarmBit);
                     try
                     {                        
-                        if (s_port.IsOpen)
+                        if (serialPort.IsOpen)
                         {
-                            s_port.Close();
+                            serialPort.Close();
                         }
                         // Setup commands are always exchanged at 19200 baud, so the port is
                         // reopened at that rate first.
-                        s_port.BaudRate = 19200;
-                        s_port.Open();
-                        s_port.Write(command, 0, command.Length);
+                        serialPort.BaudRate = 19200;
+                        serialPort.Open();
+                        serialPort.Write(command, 0, command.Length);
                         System.Threading.Thread.Sleep(50);
                         byte[] answer = new byte[prmAnswerLength];
-                        s_port.Read(answer, 0, answer.Length);
+                        serialPort.Read(answer, 0, answer.Length);
                         result = SetupConfirmed(command, answer);
                     }
                     finally
                     {
-                        s_port.Close();
-                        s_port.BaudRate = encoderBaud;
+                        serialPort.Close();
+                        serialPort.BaudRate = encoderBaud;
                         // The port is reopened at the working rate even when the exchange threw,
                         // so polling can go on.
-                        s_port.Open();
+                        serialPort.Open();
                     }
                 }
             }
@@ -485,7 +485,7 @@ namespace OBLEMEX.Interfaces.Lir915
         /// </summary>
         public override void Update()
         {
-            if (s_port.IsOpen)
+            if (serialPort.IsOpen)
             {
                 if (encoders.Count != 0)
                 {
@@ -503,7 +503,7 @@ namespace OBLEMEX.Interfaces.Lir915
                          */
                         // An encoder that failed with an error (status other than 0) gives way to
                         // the next one, so one that does not answer cannot stop the others.
-                        if (Update(encoders[cursor]) || encoders[cursor].Status != 0)
+                        if (Update(encoders[cursor]) || encoders[cursor].Status != Status.OK)
                         {
                             cursor++;
                         }
@@ -516,8 +516,8 @@ namespace OBLEMEX.Interfaces.Lir915
                 {
                     foreach (Lir915Encoder encoder in encoders)
                     {
-                        // Status 7 marks every encoder while the port is closed.
-                        encoder.Status = 7;
+                        // IO_PORT_CLOSED marks every encoder while the port is closed.
+                        encoder.Status = Status.IO_PORT_CLOSED;
                     }
                 }
             }
@@ -549,21 +549,21 @@ namespace OBLEMEX.Interfaces.Lir915
                         }
                     }
                 }
-                // Status 0 is set even when a frame was incomplete; only exceptions set an error
+                // OK is set even when a frame was incomplete; only exceptions set an error
                 // status.
-                encoder.Status = 0;
+                encoder.Status = Status.OK;
             }
             catch (TimeoutException)
             {
-                encoder.Status = 1;
+                encoder.Status = Status.IO_TIMEOUT;
             }
             catch (IOException)
             {
-                encoder.Status = 2;
+                encoder.Status = Status.IO_ERROR;
             }
             catch (UnauthorizedAccessException)
             {
-                encoder.Status = 3;
+                encoder.Status = Status.IO_ACCESS_ERROR;
             }
             return corrResult;
         }
