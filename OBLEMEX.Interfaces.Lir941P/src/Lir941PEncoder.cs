@@ -62,53 +62,53 @@ namespace OBLEMEX.Interfaces.Lir941P
             
             Dictionary<string, string> parameters = SettingsHelper.MakeDictionary(initStr);
 
-            string outStr; //Adress
+            string value;
 
             // address, type, control, pause_rate, clock_rate, discontinuity and data_capacity are
             // required, and a missing one fails creation. use_alarm_bit and ext_capacity default
             // to false and 0. Malformed values throw from Parse.
-            if (parameters.TryGetValue("address", out outStr))
-                this.address = int.Parse(outStr);
+            if (parameters.TryGetValue("address", out value))
+                this.address = int.Parse(value);
             else
                 return result;
 
-            if (parameters.TryGetValue("type", out outStr))
-                this.encoderType = (EncoderType)Enum.Parse(typeof(EncoderType), outStr,true);
+            if (parameters.TryGetValue("type", out value))
+                this.encoderType = (EncoderType)Enum.Parse(typeof(EncoderType), value,true);
             else
                 return result;
 
-            if (parameters.TryGetValue("control", out outStr))
-                this.control = (Lir941PControl)Enum.Parse(typeof(Lir941PControl), outStr, true);
+            if (parameters.TryGetValue("control", out value))
+                this.control = (Lir941PControl)Enum.Parse(typeof(Lir941PControl), value, true);
             else
                 return result;
 
-            if (parameters.TryGetValue("pause_rate", out outStr))
-                this.pauseRate = ushort.Parse(outStr);
+            if (parameters.TryGetValue("pause_rate", out value))
+                this.pauseRate = ushort.Parse(value);
             else
                 return result;
 
-            if (parameters.TryGetValue("clock_rate", out outStr))
-                this.clockRate = ushort.Parse(outStr);
+            if (parameters.TryGetValue("clock_rate", out value))
+                this.clockRate = ushort.Parse(value);
             else
                 return result;
 
-            if (parameters.TryGetValue("use_alarm_bit", out outStr))
-                this.usingAlarmBit = bool.Parse(outStr);
+            if (parameters.TryGetValue("use_alarm_bit", out value))
+                this.usingAlarmBit = bool.Parse(value);
             else
                 usingAlarmBit = false;
 
-            if (parameters.TryGetValue("discontinuity", out outStr)) //Discontinuity
-                this.discontinuity = double.Parse(outStr);
+            if (parameters.TryGetValue("discontinuity", out value)) //Discontinuity
+                this.discontinuity = double.Parse(value);
             else
                 return result;
 
-            if (parameters.TryGetValue("data_capacity", out outStr))
-                this.capacity = byte.Parse(outStr);
+            if (parameters.TryGetValue("data_capacity", out value))
+                this.capacity = byte.Parse(value);
             else
                 return result;
             
-            if (parameters.TryGetValue("ext_capacity", out outStr))
-                this.extCapacity = byte.Parse(outStr);
+            if (parameters.TryGetValue("ext_capacity", out value))
+                this.extCapacity = byte.Parse(value);
             else
                 this.extCapacity = 0;
 

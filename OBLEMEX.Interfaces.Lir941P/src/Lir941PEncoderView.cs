@@ -17,10 +17,10 @@ namespace OBLEMEX.Interfaces.Lir941P
                     // 1296000 is the number of arc seconds in a full turn, spread over 2^Capacity
                     // counts. Example: Capacity 16 gives 1296000 / 65536 ≈ 19.78 seconds per
                     // count.
-                    angularFactor = 1296000.0 / (1L << lir941PEncoder.Capacity);
+                    angularFactor = AngularFormat.SecPerCircle / (1L << lir941PEncoder.Capacity);
                 }
                 else
-                    angularFactor = 324000 / encoder.Discontinuity;
+                    angularFactor = AngularFormat.SecPerQuarterCircle / encoder.Discontinuity;
         }
 
         /// <summary>
@@ -51,16 +51,16 @@ namespace OBLEMEX.Interfaces.Lir941P
 
             // With an extended capacity the bits above Capacity hold the count of whole
             // revolutions, and the low Capacity bits hold the angle within one turn.
-            int coordinate1 = coordinate >> lir941PEncoder.Capacity;
-            int coordinate2 = coordinate & ((1 << lir941PEncoder.Capacity) - 1);
+            int rotations = coordinate >> lir941PEncoder.Capacity;
+            int fractionPart = coordinate & ((1 << lir941PEncoder.Capacity) - 1);
 
 
             // Only the within-turn part is scaled, so the angle stays below one full turn before
             // the offset is added.
-            double angle = coordinate2 * angularFactor + offset;
+            double angle = fractionPart * angularFactor + offset;
             // The sign is dropped, so a negative result after the offset shows as its magnitude.
             angle = Math.Abs(angle);
-            return string.Format("{0}/{1}°{2}´{3}´´", coordinate1, AngularFormat.GetDegrees(angle).ToString("000"),
+            return string.Format("{0}/{1}°{2}´{3}´´", rotations, AngularFormat.GetDegrees(angle).ToString("000"),
                                 AngularFormat.GetMinutes(angle).ToString("00"),
                                 AngularFormat.GetSeconds(angle).ToString("00"));
         }
@@ -72,8 +72,8 @@ namespace OBLEMEX.Interfaces.Lir941P
 
             // The revolution count is masked off here, so this format shows only the angle within
             // the current turn.
-            int coordinate = this.coordinate & ((1 << lir941PEncoder.Capacity) - 1);
-            double angle = coordinate * angularFactor + offset;
+            int fractionPart = this.coordinate & ((1 << lir941PEncoder.Capacity) - 1);
+            double angle = fractionPart * angularFactor + offset;
             angle = Math.Abs(angle);
             return string.Format("{0}°{1}´{2}´´",
                                 AngularFormat.GetDegrees(angle).ToString("000"),

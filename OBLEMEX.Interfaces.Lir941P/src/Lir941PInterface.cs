@@ -55,7 +55,7 @@ namespace OBLEMEX.Interfaces.Lir941P
         #region Base
 
         [DllImport(dllPath, EntryPoint = "Open_Driver_LIR_X", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-        static extern bool OpenDriver(byte plataAddress, out IntPtr handle);
+        static extern bool OpenDriver(byte boardAddress, out IntPtr handle);
 
         [DllImport(dllPath, EntryPoint = "Close_Driver_LIR", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         static extern void CloseDriver(IntPtr handle);
@@ -107,10 +107,10 @@ namespace OBLEMEX.Interfaces.Lir941P
         private void Initialize(string initStr)
         {
             Dictionary<string, string> parameters = SettingsHelper.MakeDictionary(initStr);
-            string outStr; //Adress
+            string value;
 
-            if (parameters.TryGetValue("address", out outStr))
-                this.address = int.Parse(outStr);
+            if (parameters.TryGetValue("address", out value))
+                this.address = int.Parse(value);
             else
                 throw new InitializationException("Не удалось считать адрес интерфейса.");
 
@@ -126,8 +126,8 @@ namespace OBLEMEX.Interfaces.Lir941P
         /// <returns>Новый преобразователь.</returns>
         public override IEncoder CreateEncoder(string initStr)
         {
-            string addres = SettingsHelper.GetParameter("address", initStr);
-            int addressValue = int.Parse(addres);
+            string addressText = SettingsHelper.GetParameter("address", initStr);
+            int addressValue = int.Parse(addressText);
             // Addresses must be unique on one card, and a duplicate throws instead of replacing
             // the existing encoder.
             if (!base.Contains(addressValue))
@@ -156,21 +156,21 @@ namespace OBLEMEX.Interfaces.Lir941P
         {
             // Every command expects the encoder address as its first argument, and it must be a
             // boxed int or the cast throws.
-            int encoderAdress = (int)args[0];
+            int encoderAddress = (int)args[0];
 
-            int returnValue = 0;
+            int returnValue = Status.OK;
 
             switch (cmd)
             {
                 case DropCoordinatesCommandKey:
-                    DropEncoder(encoderAdress);
+                    DropEncoder(encoderAddress);
                     break;
 
                 case SetupCommandKey:
-                    if (Setup(encoderAdress))
-                        returnValue = 0;
+                    if (Setup(encoderAddress))
+                        returnValue = Status.OK;
                     else
-                        returnValue = 5; //Внутренняя ошибка
+                        returnValue = Status.PCI_SETUP_ERROR;
                     break;
             }
 
@@ -283,7 +283,7 @@ namespace OBLEMEX.Interfaces.Lir941P
                     // The total width sent to the card is Capacity plus ExtendedCapacity, so the
                     // revolution bits are read together with the angle.
                     result = Setup(handle, encoderAddress, (byte)(encoder.Capacity + encoder.ExtendedCapacity), encoder.ClockRate, encoder.PauseRate, encoder.Control, encoder.UsingAlarmBit);
-                };
+                }
             }
 
             return result;
