@@ -152,7 +152,7 @@ namespace OBLEMEX.Interfaces.Lir940P
                     coordinates[RelativeExternalPointKey] = coordinates[RelativePointKey];
                     coordinates[AbsoluteExternalPointKey] = coordinates[AbsolutePointKey];
                 }
-                if (RefrenceMarkReceived)
+                if (ReferenceMarkReceived)
                 {
                     // A reference mark with no absolute point yet makes the current position
                     // absolute zero, so the reference mark establishes the absolute origin.
@@ -175,7 +175,7 @@ namespace OBLEMEX.Interfaces.Lir940P
             }
         }
 
-        public bool RefrenceMarkReceived
+        public bool ReferenceMarkReceived
         {
             get
             {

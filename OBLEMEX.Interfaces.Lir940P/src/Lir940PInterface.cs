@@ -42,27 +42,27 @@ namespace OBLEMEX.Interfaces.Lir940P
 
         [DllImport(dllPath, SetLastError = true, CallingConvention = CallingConvention.StdCall, 
             EntryPoint = "Close_Driver_LIR")]
-        private static extern void CloseDriver(IntPtr plataHandle);
+        private static extern void CloseDriver(IntPtr boardHandle);
         [DllImport(dllPath, SetLastError = true, CallingConvention = CallingConvention.StdCall, 
                 EntryPoint = "Open_Driver_LIR_X")]
-        private static extern bool OpenDriver(byte plataNumber, out IntPtr plataHandle);
+        private static extern bool OpenDriver(byte boardNumber, out IntPtr boardHandle);
         [DllImport(dllPath, SetLastError = true, CallingConvention = CallingConvention.StdCall, 
                 EntryPoint = "ClearBlock_LIR")]
-        private static extern bool DropBlock(IntPtr plataHandle, byte chanelNumber, byte bit);
+        private static extern bool DropBlock(IntPtr boardHandle, byte channelNumber, byte bit);
         [DllImport(dllPath, SetLastError = true, CallingConvention = CallingConvention.StdCall, 
             EntryPoint = "UpdateData_LIR")]
-        private static extern uint UpdateData(IntPtr plataHandle, byte chanelNumber, out byte ident, out byte state);
+        private static extern uint UpdateData(IntPtr boardHandle, byte channelNumber, out byte ident, out byte state);
         [DllImport(dllPath, SetLastError = true, CallingConvention = CallingConvention.StdCall, 
             EntryPoint = "WriteBYTE_LIR")]
-        private static extern bool WriteBYTEWithOffset(IntPtr plataHandle, byte offset, byte data);
+        private static extern bool WriteBYTEWithOffset(IntPtr boardHandle, byte offset, byte data);
 
 
         /// <summary>
         /// The hardware counter is treated as 24 bits wide; a difference of half that range or more
         /// is taken as a wraparound.
         /// </summary>
-        private const int differeneceFactor = 0x1000000;
-        private const int maxDifferenece = 0x800000;
+        private const int differenceFactor = 0x1000000;
+        private const int maxDifference = 0x800000;
 
         private IntPtr handle;
         private int address;
@@ -72,7 +72,6 @@ namespace OBLEMEX.Interfaces.Lir940P
         private byte currentState;
         private string parameters;
 
-        //Constructor
         public Lir940PInterface(string initStr)
         {
             Initialize(initStr);
@@ -131,9 +130,9 @@ namespace OBLEMEX.Interfaces.Lir940P
             difference = (int)(currentCounter - encoder.Counter);
             encoder.Counter = (int)currentCounter;
             var differenceAbs = Math.Abs(difference);
-            if (differenceAbs >= maxDifferenece)
+            if (differenceAbs >= maxDifference)
             {
-                difference -= (difference / differenceAbs) * differeneceFactor;
+                difference -= (difference / differenceAbs) * differenceFactor;
             }
 
             // The absolute position only advances after a reference mark or external latch has set
@@ -149,13 +148,11 @@ namespace OBLEMEX.Interfaces.Lir940P
             encoder.State = currentState;
             if (encoder.ExternalSignalReceived)
             {
-                // 3 and 5 are the coordinate keys of the absolute external and absolute reference
-                // points.
-                NotifyExternalSignalReceived(encoder.Address, 3);
+                NotifyExternalSignalReceived(encoder.Address, Lir940PEncoder.AbsoluteExternalPointKey);
             }
-            if (encoder.RefrenceMarkReceived)
+            if (encoder.ReferenceMarkReceived)
             {
-                NotifyExternalSignalReceived(encoder.Address, 5);
+                NotifyExternalSignalReceived(encoder.Address, Lir940PEncoder.AbsoluteReferencePointKey);
             }
         }
 
