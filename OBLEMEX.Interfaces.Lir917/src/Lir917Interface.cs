@@ -444,9 +444,9 @@ namespace OBLEMEX.Interfaces.Lir917
             // The shared one-byte command buffer is reused, so callers that send commands hold the
             // encoders lock.
             this.command[0] = (byte)cmd;
-            int Status = SI_Write(handle, ref this.command[0], commandSize,ref count, 0);
+            int result = SI_Write(handle, ref this.command[0], commandSize,ref count, 0);
             // A partial write counts as failure as well as a nonzero status.
-            return (Status == SI_SUCCESS) && (count == commandSize);
+            return (result == SI_SUCCESS) && (count == commandSize);
         }
         /// <summary>
         /// Читает входное сообщение.
@@ -457,10 +457,10 @@ namespace OBLEMEX.Interfaces.Lir917
             var count = 0;
             // buf[0] is passed by ref so the native side writes straight into the array; length
             // must not exceed buf.Length.
-            int Status = SI_Read(handle, ref buf[0], length,ref count, 0);
+            int result = SI_Read(handle, ref buf[0], length,ref count, 0);
             // A short read, for example 12 of 13 bytes, counts as failure and the packet is
             // discarded.
-            return ((Status == SI_SUCCESS) && (count == length));
+            return ((result == SI_SUCCESS) && (count == length));
         }
         /// <summary>
         /// Парсит входное сообщение.
@@ -545,13 +545,13 @@ namespace OBLEMEX.Interfaces.Lir917
                             // The shared buffer is refilled on every read, so it is only valid
                             // within this lock.
                             this.Parse(buffer);
-                            enc.Status = 0;
+                            enc.Status = Status.OK;
                         }
                         else
-                            enc.Status = 2;
+                            enc.Status = Status.IO_ERROR;
                     }
                     else
-                        enc.Status = 2;
+                        enc.Status = Status.IO_ERROR;
                 }
             }
         }
