@@ -131,10 +131,10 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// Character 13 (Enter) and character 8 (Backspace) are allowed through the key filter
         /// along with the digits. Convert relies on the digits coming first, in value order.
         /// </summary>
-        private string decimalMask = "0123456789" + (char)(13) + (char)(8);
-        private string hexadecimalMask = "0123456789ABCDEFabcdef" + (char)(13) + (char)(8);
-        private string binaryMask = "01" + (char)(13) + (char)(8);
-        private bool supressRefreshData;
+        private string decimalMask = "0123456789\r\b";
+        private string hexadecimalMask = "0123456789ABCDEFabcdef\r\b";
+        private string binaryMask = "01\r\b";
+        private bool suppressRefreshData;
 
         private const byte boardsPerComputer = 3;
 
@@ -208,7 +208,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             readBoxes[4] = chkReadBit4; readBoxes[5] = chkReadBit5;
             readBoxes[6] = chkReadBit6; readBoxes[7] = chkReadBit7;
             readBoxes[8] = chkReadBit8; readBoxes[9] = chkReadBit9;
-            readBoxes[10] = chkReadBit10; readBoxes[10] = chkReadBit10;
+            readBoxes[10] = chkReadBit10;
             readBoxes[11] = chkReadBit11; readBoxes[12] = chkReadBit12;
             readBoxes[13] = chkReadBit13; readBoxes[14] = chkReadBit14;
             readBoxes[15] = chkReadBit15; readBoxes[16] = chkReadBit16;
@@ -229,7 +229,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             writeBoxes[4] = chkWriteBit4; writeBoxes[5] = chkWriteBit5;
             writeBoxes[6] = chkWriteBit6; writeBoxes[7] = chkWriteBit7;
             writeBoxes[8] = chkWriteBit8; writeBoxes[9] = chkWriteBit9;
-            writeBoxes[10] = chkWriteBit10; writeBoxes[10] = chkWriteBit10;
+            writeBoxes[10] = chkWriteBit10;
             writeBoxes[11] = chkWriteBit11; writeBoxes[12] = chkWriteBit12;
             writeBoxes[13] = chkWriteBit13; writeBoxes[14] = chkWriteBit14;
             writeBoxes[15] = chkWriteBit15; writeBoxes[16] = chkWriteBit16;
@@ -245,7 +245,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             // Only write boxes get the handler, because read boxes are display only.
             for (int i = 0; i < writeBoxes.Length; i++)
             {
-                writeBoxes[i].CheckedChanged += Debugger_CheckedChanged;
+                writeBoxes[i].CheckedChanged += WriteBox_CheckedChanged;
             }
         }
 
@@ -255,7 +255,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Debugger_CheckedChanged(object sender, EventArgs e)
+        private void WriteBox_CheckedChanged(object sender, EventArgs e)
         {
             RefreshWriteData();
         }
@@ -265,7 +265,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// </summary>
         private void RefreshWriteData()
         {
-            if (!supressRefreshData)
+            if (!suppressRefreshData)
             {
                 uint value = GetValue(writeBoxes, writeWidth);
                 string text;
@@ -292,7 +292,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             }
             // The flag is cleared whether or not the refresh ran, so one suppression covers only
             // one CheckedChanged event.
-            supressRefreshData = false;
+            suppressRefreshData = false;
         }
 
         /// <summary>
@@ -303,13 +303,13 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         {
             if (writeWidth != newWidth)
             {
-                int old = (int)writeWidth;
-                int anew = (int)newWidth;
-                if (anew < old)
+                int oldBits = (int)writeWidth;
+                int newBits = (int)newWidth;
+                if (newBits < oldBits)
                 {
                     // Boxes above the new width are disabled and unchecked. Each uncheck raises
                     // CheckedChanged, which refreshes the write text.
-                    for (int i = old - 1; i >= anew; i--)
+                    for (int i = oldBits - 1; i >= newBits; i--)
                     {
                         writeBoxes[i].Enabled = false;
                         writeBoxes[i].Checked = false;
@@ -319,7 +319,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
                 {
                     // Boxes that come back into range are only re-enabled. They stay unchecked
                     // from when the width shrank.
-                    for (int i = old; i < anew; i++)
+                    for (int i = oldBits; i < newBits; i++)
                     {
                         writeBoxes[i].Enabled = true;
                     }
@@ -336,13 +336,13 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         {
             if (readWidth != newWidth)
             {
-                int old = (int)readWidth;
-                int anew = (int)newWidth;
-                if (anew < old)
+                int oldBits = (int)readWidth;
+                int newBits = (int)newWidth;
+                if (newBits < oldBits)
                 {
                     // Read boxes are disabled in the designer, so they are only cleared here.
                     // Otherwise bits from a wider earlier read would stay shown.
-                    for (int i = old - 1; i >= anew; i--)
+                    for (int i = oldBits - 1; i >= newBits; i--)
                     {
                         readBoxes[i].Checked = false;
                     }
@@ -475,8 +475,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
             {
                 // Here uint & int widens to long. For i = 31 the mask 1<<31 is negative and
                 // sign-extends, but the upper half of value is zero, so only bit 31 is tested.
-                bool bit = ((value & (mask << i)) != 0);
-                res[i] = bit;
+                res[i] = (value & (mask << i)) != 0;
             }
             return res;
         }
@@ -493,10 +492,10 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
                 // Every Checked change raises CheckedChanged, and RefreshWriteData clears the flag
                 // after each one. The flag is therefore set again before each box, so the text
                 // being typed is not overwritten while its bits are applied.
-                supressRefreshData = true;
+                suppressRefreshData = true;
                 boxes[i].Checked = bits[i];
             }
-            supressRefreshData = false;
+            suppressRefreshData = false;
         }
 
         /// <summary>
@@ -668,9 +667,9 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
         /// </summary>
         /// <param name="text"></param>
         /// <param name="mask"></param>
-        /// <param name="multyplier"></param>
+        /// <param name="multiplier"></param>
         /// <returns></returns>
-        private uint Convert(string text, string mask, uint multyplier)
+        private uint Convert(string text, string mask, uint multiplier)
         {
             // Digits are found by their position in the mask, so each mask must start with its
             // digits in value order. Upper-casing maps 'a'–'f' onto 'A'–'F' at positions 10–15.
@@ -683,11 +682,11 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger
                 // Carriage returns pass the key filter in the multiline box, and line feeds and
                 // pasted characters outside the mask reach the text too; all are skipped here
                 // without using up a digit position.
-                if (text[i] == (char)(13) || mask.IndexOf(text[i]) == -1) continue;
+                if (text[i] == '\r' || mask.IndexOf(text[i]) == -1) continue;
                 // The arithmetic is unchecked uint, so input longer than 32 bits wraps modulo 2^32
                 // instead of throwing.
                 val += pow * (uint)mask.IndexOf(text[i]);
-                pow *= multyplier;
+                pow *= multiplier;
             }
             return val;
         }

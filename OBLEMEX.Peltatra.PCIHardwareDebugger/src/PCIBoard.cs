@@ -11,7 +11,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger {
         protected const string libraryPath = "Lir940PCI.dll";
 
         [DllImport(libraryPath, EntryPoint = "Open_Driver_LIR_X")]
-        protected static extern bool OpenDriver(byte plataNumber, ref IntPtr handle);
+        protected static extern bool OpenDriver(byte boardNumber, ref IntPtr handle);
 
         [DllImport(libraryPath, EntryPoint = "Open_Driver_LIR")]
         protected static extern bool OpenDriver(ref IntPtr handle);
@@ -20,7 +20,7 @@ namespace OBLEMEX.Peltatra.PCIHardwareDebugger {
         protected static extern void CloseDriver(IntPtr handle);
 
         [DllImport(libraryPath, EntryPoint = "ReadKanalData_LIR")]
-        protected static extern uint ReadChanelData(IntPtr handle, byte channelNumber);
+        protected static extern uint ReadChannelData(IntPtr handle, byte channelNumber);
 
         [DllImport(libraryPath, EntryPoint = "ClearBlock_LIR")]
         protected static extern bool DropBlock(IntPtr handle, byte channelNumber, byte bitNumber);
