@@ -98,8 +98,8 @@ namespace OBLEMEX.Skif.ProgramInterfaceTool
             else
             {
                 IInterface inter = encoder.Interface;
-                // Command 2 with the sensor address counts as success only when it returns 0.
-                result = inter.ExecuteCommand(2, new Object[] { encoder.Address }) == 0;
+                // The setup command with the sensor address counts as success only when it returns OK.
+                result = inter.ExecuteCommand(Lir915Interface.SetupCommandKey, new Object[] { encoder.Address }) == Status.OK;
             }
             return result;
         }
