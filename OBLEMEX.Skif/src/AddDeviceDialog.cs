@@ -114,11 +114,11 @@ namespace OBLEMEX.Skif
         cmbLIR530Port.Enabled = false;
       }
 
-      int maxLir917Adress = Lir917Interface.MaxAddress;
+      int maxLir917Address = Lir917Interface.MaxAddress;
       cmbLIR917Address.Items.Clear();
       // Offers device numbers from 0 up to, but not including, MaxAddress, leaving out those
       // reported as locked.
-      for (int i = 0; i < maxLir917Adress; i++)
+      for (int i = 0; i < maxLir917Address; i++)
       {
         if (!SystemResources.IsUSBLocked(i))
         {

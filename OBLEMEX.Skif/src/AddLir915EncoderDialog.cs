@@ -12,7 +12,7 @@ namespace OBLEMEX.Skif
 	/// </summary>
 	public class AddLir915EncoderDialog : System.Windows.Forms.Form
 	{
-		private const string multyrotItem = "Угловой многооборотный";
+		private const string multirotationalItem = "Угловой многооборотный";
 		//дабы пользователь не смог накликать нечитабельные значения type
 		private const int smallHeight =240;
 		/// <summary>
@@ -100,12 +100,12 @@ namespace OBLEMEX.Skif
 		{
 			if (Valid())
 			{
-				double dc = double.Parse(txtDiscontinuity.Text, CultureInfo.InvariantCulture);
-				if (dc > 0)
+				double discontinuity = double.Parse(txtDiscontinuity.Text, CultureInfo.InvariantCulture);
+				if (discontinuity > 0)
 				{
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
 					builder.AppendFormat("address={0};discontinuity={1};",
-						(int)nudInterfaceAddress.Value, dc);
+						(int)nudInterfaceAddress.Value, discontinuity);
 					EncoderType type;
 					//линейный - абсолютный
 					if (cmbEncoderType.SelectedIndex == (int) MenuItems.Linear)
@@ -151,29 +151,29 @@ namespace OBLEMEX.Skif
 		{
 			// Despite its name, incChecked is true when the absolute type is selected.
 			bool incChecked = rbAbsoluteType.Checked;
-			bool isMult = cmbEncoderType.SelectedIndex == (int) MenuItems.Multyrotational;
+			bool isMultirotational = cmbEncoderType.SelectedIndex == (int) MenuItems.Multyrotational;
 			ReshapeDiscontinuity(incChecked);
 			nudCapacity.Visible = incChecked;
 			lblCapacity.Visible = incChecked;
 			chkUseAlarmBit.Visible = incChecked;
 			// Multi-turn encoders never use the alarm bit. The box is cleared as well as disabled,
 			// so a stale tick cannot reach the settings string.
-			chkUseAlarmBit.Enabled = !isMult;
-			if (isMult)
+			chkUseAlarmBit.Enabled = !isMultirotational;
+			if (isMultirotational)
 				chkUseAlarmBit.Checked = false;
 			if (incChecked)
 			{
-				if (isMult)
+				if (isMultirotational)
 					Height = largeHeight;
 				else
 					Height = middleHeight;
-				nudPlacesForRotation.Visible = isMult;
-				lblPlacesForRotations.Visible = isMult;
+				nudPlacesForRotation.Visible = isMultirotational;
+				lblPlacesForRotations.Visible = isMultirotational;
 
 				// The multi-turn item is offered only for absolute encoders. The Contains check
 				// keeps repeated events from adding it twice.
-				if (!cmbEncoderType.Items.Contains(multyrotItem))
-					cmbEncoderType.Items.Add(multyrotItem);
+				if (!cmbEncoderType.Items.Contains(multirotationalItem))
+					cmbEncoderType.Items.Add(multirotationalItem);
 
 			}
 			else
@@ -181,7 +181,7 @@ namespace OBLEMEX.Skif
 				Height = smallHeight;
 				// Remove has no effect if the item is absent, so switching to incremental
 				// repeatedly is harmless.
-				cmbEncoderType.Items.Remove(multyrotItem);
+				cmbEncoderType.Items.Remove(multirotationalItem);
 			}
 			// Removing the selected multi-turn item leaves SelectedIndex at -1, so selection falls
 			// back to the first item.

@@ -55,9 +55,9 @@ namespace OBLEMEX.Skif
         private bool Valid()
         {
             bool isValid = true;
-            double double_disc;
-            isValid &= double.TryParse(txtDiscontinuity.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double_disc);
-            isValid &= (double_disc != 0);
+            double discontinuity;
+            isValid &= double.TryParse(txtDiscontinuity.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out discontinuity);
+            isValid &= (discontinuity != 0);
             return isValid;
         }
 
@@ -70,12 +70,12 @@ namespace OBLEMEX.Skif
         {
             if (Valid())
             {
-                double discont = double.Parse(this.txtDiscontinuity.Text, CultureInfo.InvariantCulture);
+                double discontinuity = double.Parse(this.txtDiscontinuity.Text, CultureInfo.InvariantCulture);
                 // This produces text such as "discontinuity=0.5;type=..." for
                 // Interface.CreateEncoder. The number is formatted with the current culture.
                 encInfo = String.Format("discontinuity={0};type={1}",
-                                discont,
-                                (EncoderType)(byte)cmbEncoderType.SelectedIndex
+                                discontinuity,
+                                (EncoderType)cmbEncoderType.SelectedIndex
                                 );
                 // When the input is invalid, DialogResult stays unset and the dialog stays open.
                 this.DialogResult = DialogResult.OK;

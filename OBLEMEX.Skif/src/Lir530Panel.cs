@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using OBLEMEX.Interfaces.Common;
+using OBLEMEX.Interfaces.Lir530;
 
 namespace OBLEMEX.Skif
 {
@@ -216,14 +217,14 @@ namespace OBLEMEX.Skif
 
 			// The readout window gets view number 0 of the encoder; each call opens a new window
 			// even if one is already open.
-			Lir530Led st = new Lir530Led(encoder.CreateView(0));
+			Lir530Led ledTool = new Lir530Led(encoder.CreateView(Lir530Encoder.OutputPointKey));
 
 			// Подписать окно на случай удаления преобразователя
-			EncoderRemoved += st.OnEncoderRemove;
-			st.FormClosed += delegate { EncoderRemoved -= st.OnEncoderRemove; };
+			EncoderRemoved += ledTool.OnEncoderRemove;
+			ledTool.FormClosed += delegate { EncoderRemoved -= ledTool.OnEncoderRemove; };
 
 			// Открыть окно индикации
-			st.Show();
+			ledTool.Show();
 		}
 		#endregion Преобразователи
 

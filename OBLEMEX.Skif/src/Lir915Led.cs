@@ -102,11 +102,11 @@ namespace OBLEMEX.Skif
             if (View.CoordinateKey == Lir915Encoder.AbsolutePointKey
                 || View.CoordinateKey == Lir915Encoder.ReferencePointKey)
             {
-                View.Encoder.Interface.ExecuteCommand(0, View.Encoder.Address);
+                View.Encoder.Interface.ExecuteCommand(Lir915Interface.DropAbsolutePointCommandKey, View.Encoder.Address);
             }
             else
             {
-                View.Encoder.Interface.ExecuteCommand(1, View.Encoder.Address);
+                View.Encoder.Interface.ExecuteCommand(Lir915Interface.DropRelativePointCommandKey, View.Encoder.Address);
             }
         }
         #endregion

@@ -197,7 +197,7 @@ namespace OBLEMEX.Skif
         {
             IEncoder encoder = item.Tag as IEncoder;
 
-            Lir915Led ledTool = new Lir915Led(encoder.CreateView(0));
+            Lir915Led ledTool = new Lir915Led(encoder.CreateView(Lir915Encoder.AbsolutePointKey));
 
             // The subscription lets the readout window react when this encoder is removed;
             // RemoveEncoder raises it through NotifyAboutRemove.

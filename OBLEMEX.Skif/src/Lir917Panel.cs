@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using OBLEMEX.Interfaces.Common;
+using OBLEMEX.Interfaces.Lir917;
 
 namespace OBLEMEX.Skif
 {
@@ -147,14 +148,14 @@ namespace OBLEMEX.Skif
 
 			// Each call opens a new readout window on view 0 and subscribes it to EncoderRemoved,
 			// so several windows can follow one encoder.
-			Lir917Led st = new Lir917Led(encoder.CreateView(0));
+			Lir917Led ledTool = new Lir917Led(encoder.CreateView(Lir917Encoder.AbsolutePointKey));
 
             // Подписать окно на случай удаления преобразователя
-            EncoderRemoved += st.OnEncoderRemove;
-            st.FormClosed += delegate { EncoderRemoved -= st.OnEncoderRemove; };
+            EncoderRemoved += ledTool.OnEncoderRemove;
+            ledTool.FormClosed += delegate { EncoderRemoved -= ledTool.OnEncoderRemove; };
 
 			// Открыть окно индикации
-			st.Show();
+			ledTool.Show();
 		}
 		
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinExplorerBar;
 using OBLEMEX.Interfaces.Common;
+using OBLEMEX.Interfaces.Lir940P;
 
 namespace OBLEMEX.Skif
 {
@@ -111,7 +112,7 @@ namespace OBLEMEX.Skif
         {
             var deviceToOpen = item.Tag as IEncoder;
 
-            var window = new Lir940PLed(deviceToOpen.CreateView(0));
+            var window = new Lir940PLed(deviceToOpen.CreateView(Lir940PEncoder.AbsolutePointKey));
             EncoderRemoved += window.OnEncoderRemove;
             window.FormClosed += delegate { EncoderRemoved -= window.OnEncoderRemove; };
             window.Show();

@@ -158,10 +158,10 @@ namespace OBLEMEX.Skif
         private bool AddEncoder( IEncoder encoder )
         {
             bool result = false;
-            // The item is added only when the board accepts the setup for this address (result 0);
+            // The item is added only when the board accepts the setup for this address (result OK);
             // otherwise the user is told and nothing is listed.
             int ret = Interface.ExecuteCommand(Lir941PInterface.SetupCommandKey, encoder.Address);
-            if( ret == 0  )
+            if( ret == Status.OK  )
             {
                 var encItem = MakeItemForList( encoder );
                 lstEncoders.BeginUpdate();
@@ -221,7 +221,7 @@ namespace OBLEMEX.Skif
         protected override void OpenEncoderWindow(ListViewItem item)
         {
             IEncoder encoder = item.Tag as IEncoder;
-            var ledWindow = new Lir941PLed(encoder.CreateView(0));
+            var ledWindow = new Lir941PLed(encoder.CreateView(Lir941PEncoder.AbsolutePointKey));
             // The readout window subscribes to removal so it can close itself when this encoder is
             // deleted.
             EncoderRemoved += ledWindow.OnEncoderRemove;

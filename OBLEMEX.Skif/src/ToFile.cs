@@ -13,11 +13,11 @@ namespace OBLEMEX.Skif
         #region Приватные константы, поля и типы
         // Приватные константы ----------------------------------------------------
         // Число миллисекунд в часе
-        private const int milisecsInHour = 1000 * 60 * 60;
+        private const int millisecsInHour = 1000 * 60 * 60;
         // Число миллисекунд в минуте
-        private const int milisecsInMinute = 1000 * 60;
+        private const int millisecsInMinute = 1000 * 60;
         // Число миллисекунд в секунде
-        private const int milisecsInSecond = 1000;
+        private const int millisecsInSecond = 1000;
 
         // Таблица с данными
         private DataTable table;
@@ -163,10 +163,10 @@ namespace OBLEMEX.Skif
         // Обработчик изменения миллисекунд - проверяет не накапливаем ли мы на сек.
         private void nudMiliseconds_ValueChanged(object sender, EventArgs e)
         {
-            if (nudMiliseconds.Value == milisecsInSecond)
+            if (nudMilliseconds.Value == millisecsInSecond)
             {
                 // When milliseconds reach 1000, they roll over into one second.
-                nudMiliseconds.Value = 0;
+                nudMilliseconds.Value = 0;
                 nudSeconds.Value++;
             }
         }
@@ -260,10 +260,10 @@ namespace OBLEMEX.Skif
             decimal hours = nudHours.Value;
             decimal minutes = nudMinutes.Value;
             decimal seconds = nudSeconds.Value;
-            decimal miliseconds = nudMiliseconds.Value;
+            decimal milliseconds = nudMilliseconds.Value;
             // The maximum interval is 24·3 600 000 + 60·60 000 + 60·1000 + 1000 = 90 061 000 ms,
             // which fits in an int. For example, 0 h 1 m 2 s 500 ms gives 62 500.
-            int interval = (int)(hours * milisecsInHour + minutes * milisecsInMinute + seconds * milisecsInSecond + miliseconds);
+            int interval = (int)(hours * millisecsInHour + minutes * millisecsInMinute + seconds * millisecsInSecond + milliseconds);
             return interval;
         }
 
@@ -419,7 +419,7 @@ namespace OBLEMEX.Skif
             nudHours.Enabled = true;
             nudMinutes.Enabled = true;
             nudSeconds.Enabled = true;
-            nudMiliseconds.Enabled = true;
+            nudMilliseconds.Enabled = true;
             saveMode = SaveMode.ByTimer;
         }
         // ----------------------------------------------------------------------
@@ -432,7 +432,7 @@ namespace OBLEMEX.Skif
                 nudHours.Enabled = false;
                 nudMinutes.Enabled = false;
                 nudSeconds.Enabled = false;
-                nudMiliseconds.Enabled = false;
+                nudMilliseconds.Enabled = false;
 
                 saveMode = SaveMode.BySignal;
 
@@ -477,7 +477,7 @@ namespace OBLEMEX.Skif
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label lblHours;
         private System.Windows.Forms.NumericUpDown nudPeriods;
-        private System.Windows.Forms.NumericUpDown nudMiliseconds;
+        private System.Windows.Forms.NumericUpDown nudMilliseconds;
         private System.Windows.Forms.NumericUpDown nudSeconds;
         private System.Windows.Forms.NumericUpDown nudMinutes;
         private System.Windows.Forms.ComboBox cmbTimeOutput;
@@ -505,7 +505,7 @@ namespace OBLEMEX.Skif
             this.label6 = new System.Windows.Forms.Label();
             this.lblHours = new System.Windows.Forms.Label();
             this.nudPeriods = new System.Windows.Forms.NumericUpDown();
-            this.nudMiliseconds = new System.Windows.Forms.NumericUpDown();
+            this.nudMilliseconds = new System.Windows.Forms.NumericUpDown();
             this.nudSeconds = new System.Windows.Forms.NumericUpDown();
             this.nudMinutes = new System.Windows.Forms.NumericUpDown();
             this.cmbTimeOutput = new System.Windows.Forms.ComboBox();
@@ -522,7 +522,7 @@ namespace OBLEMEX.Skif
 
             ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPeriods)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudMiliseconds)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudMilliseconds)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudSeconds)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudHours)).BeginInit();            
@@ -638,21 +638,21 @@ namespace OBLEMEX.Skif
             0,
             0});
             //
-            // nudMiliseconds
+            // nudMilliseconds
             //
-            this.nudMiliseconds.Anchor = ((AnchorStyles)((AnchorStyles.None)));
-            this.nudMiliseconds.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.nudMiliseconds.Location = new System.Drawing.Point(345, 50);
-            this.nudMiliseconds.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.nudMiliseconds.Maximum = new decimal(new int[] {
+            this.nudMilliseconds.Anchor = ((AnchorStyles)((AnchorStyles.None)));
+            this.nudMilliseconds.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.nudMilliseconds.Location = new System.Drawing.Point(345, 50);
+            this.nudMilliseconds.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.nudMilliseconds.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.nudMiliseconds.Name = "nudMiliseconds";
-            this.nudMiliseconds.Size = new System.Drawing.Size(52, 22);
-            this.nudMiliseconds.TabIndex = 3;
-            this.nudMiliseconds.ValueChanged += new EventHandler(this.nudMiliseconds_ValueChanged);
+            this.nudMilliseconds.Name = "nudMilliseconds";
+            this.nudMilliseconds.Size = new System.Drawing.Size(52, 22);
+            this.nudMilliseconds.TabIndex = 3;
+            this.nudMilliseconds.ValueChanged += new EventHandler(this.nudMiliseconds_ValueChanged);
             //
             // nudSeconds
             //
@@ -790,7 +790,7 @@ namespace OBLEMEX.Skif
             this.gbReadingSettings.Controls.Add(this.nudPeriods);
             this.gbReadingSettings.Controls.Add(this.lblSaveMode);
             this.gbReadingSettings.Controls.Add(this.lblMiliseconds);
-            this.gbReadingSettings.Controls.Add(this.nudMiliseconds);
+            this.gbReadingSettings.Controls.Add(this.nudMilliseconds);
             this.gbReadingSettings.Controls.Add(this.lblInterval);
             this.gbReadingSettings.Controls.Add(this.lblSeconds);
             this.gbReadingSettings.Controls.Add(this.nudSeconds);
@@ -874,7 +874,7 @@ namespace OBLEMEX.Skif
 
             ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPeriods)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudMiliseconds)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudMilliseconds)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudSeconds)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudHours)).EndInit();

@@ -188,16 +188,16 @@ namespace OBLEMEX.Skif
         /// </summary>
         private void SetAcceptButton()
         {
-            bool flag = false;
+            bool anySelected = false;
             foreach (TreeNode parent in tvToReadEncoders.Nodes)
             {
                 if (parent.Nodes.Count != 0)
                 {
-                    flag = true;
+                    anySelected = true;
                     break;
                 }
             }
-            sbtnAccept.Enabled = flag;
+            sbtnAccept.Enabled = anySelected;
         }
 
         /// <summary>
