@@ -83,7 +83,7 @@ namespace OBLEMEX.Tests
                     Assert.Equal(new[] { "Время", "Преобразователь 1" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName });
 
                     // Timer mode: three periods of 40 ms give three rows, then the run stops.
-                    ((NumericUpDown)record.Controls.Find("nudMiliseconds", true)[0]).Value = 40;
+                    ((NumericUpDown)record.Controls.Find("nudMilliseconds", true)[0]).Value = 40;
                     ((NumericUpDown)record.Controls.Find("nudPeriods", true)[0]).Value = 3;
                     Call(record, "btnStartStop_Click", null, EventArgs.Empty);
                     // The mode can't change under a run, or the stop would undo the other mode.
