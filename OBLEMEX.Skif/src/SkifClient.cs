@@ -23,7 +23,7 @@ namespace OBLEMEX.Skif
         private System.Windows.Forms.ToolStripMenuItem mnuCallHelp;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem mnuPCIDebugger;
-        private System.Windows.Forms.ToolStripMenuItem mnuProgrammInterface;
+        private System.Windows.Forms.ToolStripMenuItem mnuProgramInterface;
         private Project project;
         private System.Windows.Forms.StatusStrip statusStrip1;
 
@@ -61,7 +61,7 @@ namespace OBLEMEX.Skif
             this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSaveToFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPCIDebugger = new ToolStripMenuItem();
-            this.mnuProgrammInterface = new ToolStripMenuItem();
+            this.mnuProgramInterface = new ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCallHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new ToolStripSeparator();
@@ -150,7 +150,7 @@ namespace OBLEMEX.Skif
             this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSaveToFile,
             this.mnuPCIDebugger,
-            this.mnuProgrammInterface});
+            this.mnuProgramInterface});
             this.mnuTools.Name = "mnuTools";
             this.mnuTools.Size = new System.Drawing.Size(87, 20);
             this.mnuTools.Text = "&Инструменты";
@@ -168,14 +168,14 @@ namespace OBLEMEX.Skif
             this.mnuPCIDebugger.Name = "mnuPCIDebugger";
             this.mnuPCIDebugger.Size = new System.Drawing.Size(257, 22);
             this.mnuPCIDebugger.Text = "&Данные PCI-интерфейсов...";
-            this.mnuPCIDebugger.Click += new System.EventHandler(this.mnuPCIDebuger_Click);
+            this.mnuPCIDebugger.Click += new System.EventHandler(this.mnuPCIDebugger_Click);
             // 
-            // mnuProgrammInterface
+            // mnuProgramInterface
             // 
-            this.mnuProgrammInterface.Name = "mnuProgrammInterface";
-            this.mnuProgrammInterface.Size = new System.Drawing.Size(257, 22);
-            this.mnuProgrammInterface.Text = "&Программировать ЛИР-916, 915...";
-            this.mnuProgrammInterface.Click += new System.EventHandler(this.mnuProgramInterface_Click);
+            this.mnuProgramInterface.Name = "mnuProgramInterface";
+            this.mnuProgramInterface.Size = new System.Drawing.Size(257, 22);
+            this.mnuProgramInterface.Text = "&Программировать ЛИР-916, 915...";
+            this.mnuProgramInterface.Click += new System.EventHandler(this.mnuProgramInterface_Click);
             // 
             // mnuHelp
             // 
@@ -255,7 +255,7 @@ namespace OBLEMEX.Skif
             this.Name = "SkifClient";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "СКБИС";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMain_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SkifClient_KeyDown);
             this.mainMenuStrip.ResumeLayout(false);
             this.mainMenuStrip.PerformLayout();
             this.ResumeLayout(false);
@@ -310,7 +310,7 @@ namespace OBLEMEX.Skif
             about.ShowDialog(this);
         }
 
-        private void frmMain_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void SkifClient_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.Control)
             {
@@ -334,7 +334,7 @@ namespace OBLEMEX.Skif
             ShowHelpFile();
         }
 
-        private void mnuPCIDebuger_Click(object sender, System.EventArgs e)
+        private void mnuPCIDebugger_Click(object sender, System.EventArgs e)
         {
             System.Diagnostics.Process.Start(PCIHardwareDebuggerPath, "-h");
         }
@@ -457,9 +457,7 @@ namespace OBLEMEX.Skif
 
         private bool SaveProject(string path)
         {
-            bool retValue = false;
-
-            retValue = project.Save(path);
+            bool retValue = project.Save(path);
 
             if (retValue == false)
                 MessageBox.Show(this, "Не удалось сохранить данные проекта.", ProductName + " - Ошибка при сохранении", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

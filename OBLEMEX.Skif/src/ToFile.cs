@@ -161,7 +161,7 @@ namespace OBLEMEX.Skif
 
         // Конфигурация интервала -----------------------------------------------
         // Обработчик изменения миллисекунд - проверяет не накапливаем ли мы на сек.
-        private void nudMiliseconds_ValueChanged(object sender, EventArgs e)
+        private void nudMilliseconds_ValueChanged(object sender, EventArgs e)
         {
             if (nudMilliseconds.Value == millisecsInSecond)
             {
@@ -472,7 +472,7 @@ namespace OBLEMEX.Skif
         private System.Windows.Forms.Label lblStatus;
         private System.Windows.Forms.SaveFileDialog saveDataDialog;
         private System.Windows.Forms.Label lblSeconds;
-        private System.Windows.Forms.Label lblMiliseconds;
+        private System.Windows.Forms.Label lblMilliseconds;
         private System.Windows.Forms.Label lblMinutes;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label lblHours;
@@ -500,7 +500,7 @@ namespace OBLEMEX.Skif
             this.lblStatus = new System.Windows.Forms.Label();
             this.saveDataDialog = new System.Windows.Forms.SaveFileDialog();
             this.lblSeconds = new System.Windows.Forms.Label();
-            this.lblMiliseconds = new System.Windows.Forms.Label();
+            this.lblMilliseconds = new System.Windows.Forms.Label();
             this.lblMinutes = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.lblHours = new System.Windows.Forms.Label();
@@ -574,16 +574,16 @@ namespace OBLEMEX.Skif
             this.lblSeconds.TabIndex = 10;
             this.lblSeconds.Text = "с";
             //
-            // lblMiliseconds
+            // lblMilliseconds
             //
-            this.lblMiliseconds.Anchor = ((AnchorStyles)((AnchorStyles.None)));
-            this.lblMiliseconds.AutoSize = true;
-            this.lblMiliseconds.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblMiliseconds.Location = new System.Drawing.Point(403, 52);
-            this.lblMiliseconds.Name = "lblMiliseconds";
-            this.lblMiliseconds.Size = new System.Drawing.Size(24, 16);
-            this.lblMiliseconds.TabIndex = 11;
-            this.lblMiliseconds.Text = "мс";
+            this.lblMilliseconds.Anchor = ((AnchorStyles)((AnchorStyles.None)));
+            this.lblMilliseconds.AutoSize = true;
+            this.lblMilliseconds.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.lblMilliseconds.Location = new System.Drawing.Point(403, 52);
+            this.lblMilliseconds.Name = "lblMilliseconds";
+            this.lblMilliseconds.Size = new System.Drawing.Size(24, 16);
+            this.lblMilliseconds.TabIndex = 11;
+            this.lblMilliseconds.Text = "мс";
             //
             // lblMinutes
             //
@@ -652,7 +652,7 @@ namespace OBLEMEX.Skif
             this.nudMilliseconds.Name = "nudMilliseconds";
             this.nudMilliseconds.Size = new System.Drawing.Size(52, 22);
             this.nudMilliseconds.TabIndex = 3;
-            this.nudMilliseconds.ValueChanged += new EventHandler(this.nudMiliseconds_ValueChanged);
+            this.nudMilliseconds.ValueChanged += new EventHandler(this.nudMilliseconds_ValueChanged);
             //
             // nudSeconds
             //
@@ -789,7 +789,7 @@ namespace OBLEMEX.Skif
             this.gbReadingSettings.Controls.Add(this.chkbRealTimeView);
             this.gbReadingSettings.Controls.Add(this.nudPeriods);
             this.gbReadingSettings.Controls.Add(this.lblSaveMode);
-            this.gbReadingSettings.Controls.Add(this.lblMiliseconds);
+            this.gbReadingSettings.Controls.Add(this.lblMilliseconds);
             this.gbReadingSettings.Controls.Add(this.nudMilliseconds);
             this.gbReadingSettings.Controls.Add(this.lblInterval);
             this.gbReadingSettings.Controls.Add(this.lblSeconds);
