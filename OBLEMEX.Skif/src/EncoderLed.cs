@@ -23,7 +23,7 @@ namespace OBLEMEX.Skif
         private ContextMenuStrip cmsAngular;
         private ContextMenuStrip cmsLinear;
         private ToolStripMenuItem tsmiLinearOffsetHeader;
-        private ToolStripSeparator tsmiLinearOffset;
+        private ToolStripSeparator tsmiLinearOffsetSeparator;
         private ToolStripTextBox tstxtLinearOffset;
         private ToolStripMenuItem tsmiLinearFormatHeader;
         private ToolStripSeparator tsmiLinearFormatSeparator;
@@ -79,7 +79,7 @@ namespace OBLEMEX.Skif
             this.tsmiAngularRDMSFormat = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsLinear = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiLinearOffsetHeader = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiLinearOffset = new System.Windows.Forms.ToolStripSeparator();
+            this.tsmiLinearOffsetSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.tstxtLinearOffset = new System.Windows.Forms.ToolStripTextBox();
             this.tsmiLinearFormatHeader = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiLinearFormatSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -186,7 +186,7 @@ namespace OBLEMEX.Skif
             this.cmsLinear.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.cmsLinear.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiLinearOffsetHeader,
-            this.tsmiLinearOffset,
+            this.tsmiLinearOffsetSeparator,
             this.tstxtLinearOffset,
             this.tsmiLinearFormatHeader,
             this.tsmiLinearFormatSeparator,
@@ -208,10 +208,10 @@ namespace OBLEMEX.Skif
             this.tsmiLinearOffsetHeader.Size = new System.Drawing.Size(170, 22);
             this.tsmiLinearOffsetHeader.Text = "Смещение (мкм):";
             // 
-            // tsmiLinearOffset
+            // tsmiLinearOffsetSeparator
             // 
-            this.tsmiLinearOffset.Name = "tsmiLinearOffset";
-            this.tsmiLinearOffset.Size = new System.Drawing.Size(167, 6);
+            this.tsmiLinearOffsetSeparator.Name = "tsmiLinearOffsetSeparator";
+            this.tsmiLinearOffsetSeparator.Size = new System.Drawing.Size(167, 6);
             // 
             // tstxtLinearOffset
             // 

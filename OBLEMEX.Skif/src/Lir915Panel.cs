@@ -32,13 +32,13 @@ namespace OBLEMEX.Skif
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Lir915Panel));
 
-            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem item916 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem programInterfaceItem = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            item916.Key = "ProgramInterface";
-            item916.Text = "Программировать интерфейс";
+            programInterfaceItem.Key = "ProgramInterface";
+            programInterfaceItem.Text = "Программировать интерфейс";
             appearance1.Image = Properties.Resources.program_interface_with_back;
-            item916.Settings.AppearancesSmall.Appearance = appearance1;
-            this.ebPanel.Groups["Tasks"].Items.Add(item916);
+            programInterfaceItem.Settings.AppearancesSmall.Appearance = appearance1;
+            this.ebPanel.Groups["Tasks"].Items.Add(programInterfaceItem);
             this.cmsEncoders.Items.Add(this.mnuProgramInterface);
         }
 
