@@ -139,8 +139,7 @@ namespace OBLEMEX.Skif
       cmbLIR940PAddress.Items.Clear();
       cmbLIR941PAddress.Items.Clear();
       // Boards 0, 1 and 2 are checked, and both PCI lists get the same free board numbers.
-      const int maxBoards = 3;
-      for (int i = 0; i < maxBoards; i++)
+      for (int i = 0; i < SystemResources.SupportedPCISlots; i++)
       {
         if (!SystemResources.IsPCILocked(i))
         {
