@@ -104,7 +104,7 @@ namespace OBLEMEX.Skif
         /// </summary>
         /// <param name="sender">Источник события</param>
         /// <param name="e">Параметры события.</param>
-        private void devicesTreeView_AfterSelect(object sender, TreeViewEventArgs e)
+        private void tvInterfaces_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // Only level-1 nodes carry an IInterface in Tag; level-0 nodes are family headers with
             // no Tag, so selecting one disables the signal box and the accept button.
@@ -247,7 +247,7 @@ namespace OBLEMEX.Skif
             this.tvInterfaces.Name = "tvInterfaces";
             this.tvInterfaces.Size = new System.Drawing.Size(239, 159);
             this.tvInterfaces.TabIndex = 0;
-            this.tvInterfaces.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.devicesTreeView_AfterSelect);
+            this.tvInterfaces.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvInterfaces_AfterSelect);
             // 
             // cmbSignalType
             // 

@@ -153,8 +153,8 @@ namespace OBLEMEX.Skif
 			this.lstInterfaces.Size = new System.Drawing.Size(308, 391);
 			this.lstInterfaces.TabIndex = 1;
 			this.lstInterfaces.UseCompatibleStateImageBehavior = false;
-			this.lstInterfaces.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lstDevices_MouseClick);
-			this.lstInterfaces.SelectedIndexChanged += new System.EventHandler(this.lstDevices_SelectedIndexChanged);
+			this.lstInterfaces.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lstInterfaces_MouseClick);
+			this.lstInterfaces.SelectedIndexChanged += new System.EventHandler(this.lstInterfaces_SelectedIndexChanged);
 			this.lstInterfaces.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstInterfaces_KeyDown);
 			// 
 			// cmDeviceList
@@ -335,7 +335,7 @@ namespace OBLEMEX.Skif
 			MakeOptionalItemsVisible(false);
 		}
 		
-		void lstDevices_SelectedIndexChanged(object sender, EventArgs e)
+		void lstInterfaces_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Each sub-item becomes one details entry, and the first is the item's own caption.
 			UltraExplorerBarItemsCollection items = projectBar.Groups["Details"].Items;
@@ -397,11 +397,11 @@ namespace OBLEMEX.Skif
 		/// Clicking an already selected item raises no SelectedIndexChanged, so it is repeated here
 		/// to reopen the device window.
 		/// </summary>
-		void lstDevices_MouseClick(object sender, MouseEventArgs e)
+		void lstInterfaces_MouseClick(object sender, MouseEventArgs e)
 		{
 			if (lstInterfaces.SelectedItems.Count != 0)
 			{
-				lstDevices_SelectedIndexChanged(sender, null);
+				lstInterfaces_SelectedIndexChanged(sender, null);
 			}
 		}
 
