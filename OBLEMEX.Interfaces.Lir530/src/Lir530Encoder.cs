@@ -180,7 +180,7 @@ namespace OBLEMEX.Interfaces.Lir530
         /// </summary>
         public int Status
         {
-            // Update writes 0 after a decoded frame, 1 on a read timeout and 2 on a port error.
+            // Update writes OK after a decoded frame, IO_TIMEOUT on a read timeout and IO_ERROR on a port error.
             get { return this.status; }
             set { this.status = value; }
         }

@@ -118,7 +118,7 @@ namespace OBLEMEX.Interfaces.Lir530
             }
             this.serialPort = new SerialPort(portName, baudRate);
             // The 50 ms timeouts make Read throw TimeoutException rather than block, and Update
-            // reports that as status 1.
+            // reports that as IO_TIMEOUT.
             this.serialPort.WriteTimeout = 50;
             this.serialPort.ReadTimeout = 50;
             

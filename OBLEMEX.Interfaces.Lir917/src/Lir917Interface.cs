@@ -536,7 +536,7 @@ namespace OBLEMEX.Interfaces.Lir917
                 foreach (var enc in encoders)
                 {
                     // Request and reply form one exchange: command '3' is sent, then exactly 13
-                    // bytes are read. Status 2 marks a failure at either step, and 0 marks
+                    // bytes are read. IO_ERROR marks a failure at either step, and OK marks
                     // success.
                     if (this.SendCommand(Command.PackageRequest))
                     {
