@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using OBLEMEX.Framework;
@@ -87,6 +89,56 @@ namespace OBLEMEX.Tests
                     Assert.True(Find(dialog, "sbtnAccept").Enabled);
                     ReadoutAndRecordTests.Call(dialog, "btnAccept_Click", null, EventArgs.Empty);
                     Assert.Equal(2147483648d, ifc.CreateEncoder(dialog.EncoderToAdd).Discontinuity);
+                }
+            }
+            finally
+            {
+                LirFramework.Current.Remove(ifc);
+            }
+        }
+
+        [Fact]
+        public void RemovingTheClickedEncoderShownBeforeAnotherGroupLeavesTheRest()
+        {
+            IInterface ifc = LirFramework.Current.Create("type=lir940p;address=1");
+            try
+            {
+                ifc.CreateEncoder("discontinuity=1;address=0;type=Linear");
+                ifc.CreateEncoder("discontinuity=3600;address=1;type=Angular");
+                ifc.CreateEncoder("discontinuity=3600;address=2;type=Angular");
+                ifc.CreateEncoder("discontinuity=3600;address=3;type=Linear");
+                Application.EnableVisualStyles(); // as in Program.Main: only then does Mono show the list's groups
+                using (var form = new Form())
+                using (var panel = new Lir940PPanel(ifc) { Dock = DockStyle.Fill })
+                using (var yes = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Controls.Add(panel);
+                    form.Show();
+                    var list = (ListView)Find(panel, "lstEncoders");
+                    ListViewItem item = list.Items[3];
+
+                    // The user's click on the row, through the list's own mouse handler.
+                    const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                    var rows = (Control)typeof(ListView).GetField("item_control", hidden).GetValue(list);
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 1, item.Bounds.Y + 1, 0);
+                    rows.GetType().GetMethod("ItemsMouseDown", hidden).Invoke(rows, new object[] { rows, click });
+                    Assert.True(item.Focused);
+
+                    yes.Tick += (sender, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().LastOrDefault(open => open != form);
+                        if (box != null)
+                        {
+                            yes.Stop();
+                            box.DialogResult = DialogResult.Yes;
+                        }
+                    };
+                    yes.Start();
+                    ReadoutAndRecordTests.Call(panel, "RemoveEncoder", item);
+                    Application.DoEvents();
+                    Assert.Equal(new[] { "Линейный преобразователь 0", "Угловой преобразователь 1", "Угловой преобразователь 2" },
+                        list.Items.Cast<ListViewItem>().Select(row => row.Text));
+                    Assert.Null(ifc[3]);
                 }
             }
             finally

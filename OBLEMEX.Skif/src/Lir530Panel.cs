@@ -199,6 +199,8 @@ namespace OBLEMEX.Skif
                 NotifyAboutRemove(encToRemove);
 
 				// Удалить из интерфейса
+				// Mono keeps a grouped list's focus as a display position: unfocus the row first.
+				encoder.Focused = false;
 				lstEncoders.BeginUpdate();
 				// The list item is removed last, after the interface and the readout windows have
 				// dropped the encoder.

@@ -102,6 +102,8 @@ namespace OBLEMEX.Skif
                 Interface.RemoveEncoder(deviceToRemove);
                 NotifyAboutRemove(deviceToRemove);
 
+                // Mono keeps a grouped list's focus as a display position: unfocus the row first.
+                item.Focused = false;
                 lstEncoders.BeginUpdate();
                 lstEncoders.Items.Remove(item);
                 lstEncoders.EndUpdate();

@@ -212,6 +212,8 @@ namespace OBLEMEX.Skif
                 Interface.RemoveEncoder(encoder);
                 NotifyAboutRemove(encoder);
 
+                // Mono keeps a grouped list's focus as a display position: unfocus the row first.
+                item.Focused = false;
                 lstEncoders.BeginUpdate();
                 lstEncoders.Items.Remove(item);
                 lstEncoders.EndUpdate();
